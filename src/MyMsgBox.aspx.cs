@@ -1,0 +1,77 @@
+using System;
+using System.Data;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using System.Data.SqlClient;
+
+
+public partial class MyMsgBox : System.Web.UI.Page {
+    public string Tip;
+    protected void Page_Load(object sender, EventArgs e) {
+        try {
+            if(!IsPostBack) {
+                if(Common.GetCookie("UserLogin") != "") {
+                    if(Common.ValidaIsAgent(Common.GetCookie("UserLogin").ToString())) {
+                        SetAspnetpager();
+                        LoadData();
+                    }    
+                }else {
+                    Response.Redirect(FormatUrl.LoginUrl());
+                }
+            }
+        } catch {
+
+        }
+    }
+
+    private void SetAspnetpager() {
+        try {
+            DataTable dt = MsgProvider.GetCountsOfByUserID(Common.GetUserID(Common.GetCookie("UserLogin").ToString()));
+            int rows = int.Parse(dt.Rows[0][0].ToString());
+            dt.Dispose();
+            this.AspNetPager1.RecordCount = rows;
+        } catch {
+
+        }
+    }
+
+    private void LoadData() {
+        try {
+            if(Common.GetCookie("UserLogin") != "") {
+                DataTable dt = MsgProvider.GetByUserDT(Common.GetUserID(Common.GetCookie("UserLogin").ToString()), AspNetPager1.StartRecordIndex - 1, AspNetPager1.PageSize);
+                dgUsers.DataSource = dt.DefaultView;
+                dgUsers.DataBind();
+                dt.Dispose();
+            }
+        } catch {
+
+        }
+    }
+
+    protected void dgUsers_DeleteCommand(object source, DataGridCommandEventArgs e) {
+        try {
+            long messageid = long.Parse(this.dgUsers.DataKeys[e.Item.ItemIndex].ToString());
+            if(MsgProvider.Delete(messageid)) {
+                this.Tip = Common.DelMsg(true);
+                LoadData();
+            }else {
+                this.Tip = Common.DelMsg(false);
+                return;
+            }
+        } catch {
+
+        }
+    }
+    protected void dgUsers_ItemCreated(object sender, DataGridItemEventArgs e) {
+        if(e.Item.ItemType == ListItemType.Item || e.Item.ItemType == ListItemType.AlternatingItem) {
+            e.Item.Cells[0].Attributes.Add("onclick", "javascript:return confirm('确定删除此消息？')");
+        }
+    }
+    protected void AspNetPager1_PageChanged(object sender, EventArgs e) {
+        LoadData();
+    }
+}
