@@ -8,7 +8,6 @@ using System.Configuration;
 using System.Security.Cryptography;
 using System.Text;
 using System.Web.UI.WebControls;
-using DAL;
 using System.Data;
 using System.Data.SqlClient;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Data.SqlClient;
-using DAL;
 using System.Web;
 using System.Web.Security;
 using System.Web.UI;

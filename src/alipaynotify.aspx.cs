@@ -11,7 +11,6 @@ using System.Text;
 using System.Collections.Specialized;
 using System.Net;
 using System.IO;
-using Com.Alipay;
 using System.Data.SqlClient;
 
 public partial class Alipay_Notify : System.Web.UI.Page

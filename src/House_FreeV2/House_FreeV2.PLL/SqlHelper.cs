@@ -79,7 +79,7 @@ namespace BELLETIA.SQLDAL
 		/// <param name="paras">array of parameter</param>
 		/// <param name="values">values</param>
 		/// <returns>true/false</returns>
-		public static bool ExecuteNonQuery(string sql,SqlParameter[] paras,object[] values)
+		public static bool ExecuteNonQuery(string sql,SqlParameter[] paras,params object[] values)
 		{
 			SqlConnection conn=new SqlConnection(GetConnectionString());
 			try
@@ -144,7 +144,7 @@ namespace BELLETIA.SQLDAL
         /// <param name="paras">array of parameter</param>
         /// <param name="values">values</param>
         /// <returns>the DataSet</returns>
-		public static DataTable ExecuteDataSet(string sql,string tableName,SqlParameter[] paras,string[] values)
+		public static DataTable ExecuteDataSet(string sql,string tableName,SqlParameter[] paras,params string[] values)
 		{
 			SqlConnection conn=new SqlConnection(GetConnectionString());
 			try
@@ -191,7 +191,7 @@ namespace BELLETIA.SQLDAL
 		/// </summary>
 		/// <param name="sql">the procedure which should run</param>
 		/// <returns>the sqldatareader</returns>
-		public static SqlDataReader ExecuteDataReader(string sql,SqlParameter[] paras,object[] values)
+		public static SqlDataReader ExecuteDataReader(string sql,SqlParameter[] paras,params object[] values)
 		{
             SqlConnection conn = new SqlConnection(GetConnectionString());
             conn.Open();

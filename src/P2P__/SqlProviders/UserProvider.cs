@@ -118,7 +118,7 @@ public class UserProvider
         SqlParameter[] para ={
                              new SqlParameter("@isaud",SqlDbType.Bit)
                              };
-        return SqlHelper.ExecuteDataAdapter("Users_GetByIsAudited", para, isaud.ToString(), sin, ein).Tables[0];
+        return SqlHelper.ExecuteDataAdapter("Users_GetByIsAudited", para, new string[] { isaud.ToString() }, sin, ein).Tables[0];
     }
     #endregion
     #region 按用户名来查询
@@ -212,7 +212,7 @@ public class UserProvider
         SqlParameter[] para ={
                              new SqlParameter("@isagent",SqlDbType.Bit)
                              };
-        return SqlHelper.ExecuteDataAdapter("Users_GetByIsAgent", para, isagent.ToString(), sin, ein).Tables[0];
+        return SqlHelper.ExecuteDataAdapter("Users_GetByIsAgent", para, new string[] { isagent.ToString() }, sin, ein).Tables[0];
     }
     #endregion
     #region 按代理情况来获得代理会员总数
@@ -280,7 +280,7 @@ public class UserProvider
         SqlParameter[] para ={
                              new SqlParameter("@degree",SqlDbType.Bit)
                              };
-        return SqlHelper.ExecuteDataAdapter("Users_GetByDegree", para,degree.ToString(),sin,ein).Tables[0];
+        return SqlHelper.ExecuteDataAdapter("Users_GetByDegree", para,new string[] { degree.ToString() },sin,ein).Tables[0];
     }
     public static DataTable GetCountsOfByDegree(bool degree)
     {

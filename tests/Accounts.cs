@@ -1,0 +1,43 @@
+namespace House.Tests;
+
+/// <summary>Accounts that the tests of every area use: members registered through the site's own pages, and the seeded admin.</summary>
+public static class Accounts
+{
+    public const string AdminName = "admin";
+    public const string AdminPassword = "admin888";
+
+    /// <summary>Registers a personal member at /Reg-Per.aspx; the browser is then logged in. Returns the account name.</summary>
+    public static async Task<string> RegisterPerson(Browser b)
+    {
+        string acc = Browser.Unique("u");
+        await b.Get("/Reg-Per.aspx");
+        await b.Post("btnok", new()
+        {
+            ["tbacc"] = acc, ["tbpwd1"] = "pw123456", ["tbpwd2"] = "pw123456", ["tbrealname"] = "张三",
+            ["tbtel"] = "020-12345678", ["tbmobile"] = "13800000000", ["tbmail"] = acc + "@example.com",
+            ["tbqq"] = "12345", ["tbmsn"] = "",
+        });
+        return acc;
+    }
+
+    /// <summary>Registers an agent and its shop at /Reg-Age.aspx; the browser is then logged in. Returns the account name.</summary>
+    public static async Task<string> RegisterAgent(Browser b)
+    {
+        string acc = Browser.Unique("a");
+        await b.Get("/Reg-Age.aspx");
+        await b.Post("btnok", new()
+        {
+            ["tbacc"] = acc, ["tbpwd1"] = "pw123456", ["tbpwd2"] = "pw123456", ["tbrealname"] = "李四",
+            ["tbtel"] = "020-87654321", ["tbmobile"] = "13900000000", ["tbmail"] = acc + "@example.com",
+            ["tbqq"] = "54321", ["tbmsn"] = "", ["tbcompany"] = "测试地产" + acc, ["tbaddress"] = "天河路1号",
+        });
+        return acc;
+    }
+
+    /// <summary>Logs the seeded admin in at /fenvanex/login.aspx.</summary>
+    public static async Task LoginAdmin(Browser b)
+    {
+        await b.Get("/fenvanex/login.aspx");
+        await b.Post("btnok", new() { ["TextBox1"] = AdminName, ["TextBox2"] = AdminPassword });
+    }
+}

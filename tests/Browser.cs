@@ -1,0 +1,95 @@
+using System.Net;
+using System.Text;
+using AngleSharp.Html.Dom;
+using AngleSharp.Html.Parser;
+
+namespace House.Tests;
+
+/// <summary>
+/// A browser for the tests: keeps cookies, follows redirects, and posts a WebForms page back as a browser does,
+/// with its hidden fields (__VIEWSTATE, __EVENTVALIDATION, ...), its other fields and the button that was pressed.
+/// </summary>
+public class Browser
+{
+    public static readonly string Site = Environment.GetEnvironmentVariable("SITE_URL") ?? "http://127.0.0.1:8080";
+    public static readonly string MailDir = Environment.GetEnvironmentVariable("MAIL_DIR") ?? "";
+
+    public readonly CookieContainer Cookies = new CookieContainer();
+    private readonly HttpClient http;
+    public Uri Url { get; private set; }
+    public string Html { get; private set; }
+    public HttpStatusCode Status { get; private set; }
+
+    public Browser()
+    {
+        http = new HttpClient(new HttpClientHandler { CookieContainer = Cookies }) { BaseAddress = new Uri(Site) };
+    }
+
+    /// <summary>A unique name for the data a test makes.</summary>
+    public static string Unique(string prefix) => prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
+
+    public void SetCookie(string name, string value) => Cookies.Add(new Uri(Site), new Cookie(name, value, "/"));
+
+    public async Task<string> Get(string path)
+    {
+        return await Load(await http.GetAsync(path));
+    }
+
+    /// <summary>Posts the page's form back; fields override or add values; button is the name of the submit button pressed.</summary>
+    public async Task<string> Post(string button, Dictionary<string, string> fields = null,
+        Dictionary<string, (string name, byte[] data)> files = null, string eventTarget = null)
+    {
+        var doc = new HtmlParser().ParseDocument(Html);
+        var form = (IHtmlFormElement)doc.Forms[0];
+        var values = new List<KeyValuePair<string, string>>();
+        foreach (var e in form.Elements)
+        {
+            string name = e.GetAttribute("name");
+            if (string.IsNullOrEmpty(name) || e.HasAttribute("disabled")) continue;
+            if (e is IHtmlInputElement i)
+            {
+                string type = (i.Type ?? "text").ToLowerInvariant();
+                if (type is "submit" or "button" or "image" or "file" or "reset") continue;
+                if ((type is "checkbox" or "radio") && !i.IsChecked) continue;
+                values.Add(new(name, i.GetAttribute("value") ?? (type is "checkbox" or "radio" ? "on" : "")));
+            }
+            else if (e is IHtmlSelectElement s)
+            {
+                var o = s.Options.FirstOrDefault(x => x.IsSelected) ?? s.Options.FirstOrDefault();
+                if (o != null) values.Add(new(name, o.Value));
+            }
+            else if (e is IHtmlTextAreaElement t) values.Add(new(name, t.Value));
+        }
+        foreach (var f in fields ?? new())
+        {
+            values.RemoveAll(v => v.Key == f.Key);
+            if (f.Value != null) values.Add(new(f.Key, f.Value));
+        }
+        if (eventTarget != null)
+        {
+            values.RemoveAll(v => v.Key is "__EVENTTARGET" or "__EVENTARGUMENT");
+            values.Add(new("__EVENTTARGET", eventTarget));
+            values.Add(new("__EVENTARGUMENT", ""));
+        }
+        if (button != null) values.Add(new(button, "x"));
+        var action = new Uri(Url, form.GetAttribute("action") ?? Url.PathAndQuery);
+        HttpContent content;
+        if (files == null) content = new FormUrlEncodedContent(values);
+        else
+        {
+            var multi = new MultipartFormDataContent();
+            foreach (var v in values) multi.Add(new StringContent(v.Value, Encoding.UTF8), v.Key);
+            foreach (var f in files) multi.Add(new ByteArrayContent(f.Value.data), f.Key, f.Value.name);
+            content = multi;
+        }
+        return await Load(await http.PostAsync(action, content));
+    }
+
+    private async Task<string> Load(HttpResponseMessage response)
+    {
+        Status = response.StatusCode;
+        Url = response.RequestMessage.RequestUri;
+        Html = await response.Content.ReadAsStringAsync();
+        return Html;
+    }
+}
