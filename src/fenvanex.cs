@@ -254,7 +254,7 @@ public class fenvanex_right : System.Web.UI.Page
     {
         if (Common.GetCookie("AdminLogin") == "")
         {
-            Response.Write("<script>parent.location.href='testll.aspx'</script>");
+            Response.Write("<script>parent.location.href='login.aspx'</script>");
 
         }
         else

@@ -30,8 +30,20 @@ public static class Accounts
             ["tbacc"] = acc, ["tbpwd1"] = "pw123456", ["tbpwd2"] = "pw123456", ["tbrealname"] = "李四",
             ["tbtel"] = "020-87654321", ["tbmobile"] = "13900000000", ["tbmail"] = acc + "@example.com",
             ["tbqq"] = "54321", ["tbmsn"] = "", ["tbcompany"] = "测试地产" + acc, ["tbaddress"] = "天河路1号",
-        });
+        }, new() { ["File1"] = ("photo.bmp", Photo()) });   // the form is multipart: a browser always sends its file field
         return acc;
+    }
+
+    /// <summary>A small 24-bit BMP picture (30x40, grey) for the photo fields.</summary>
+    public static byte[] Photo()
+    {
+        const int w = 30, h = 40, row = w * 3 + 2;   // rows padded to 4 bytes
+        var bmp = new byte[54 + row * h];
+        void Put(int at, int v) { BitConverter.GetBytes(v).CopyTo(bmp, at); }
+        bmp[0] = (byte)'B'; bmp[1] = (byte)'M'; Put(2, bmp.Length); Put(10, 54);
+        Put(14, 40); Put(18, w); Put(22, h); bmp[26] = 1; bmp[28] = 24; Put(34, row * h);
+        for (int i = 54; i < bmp.Length; i++) bmp[i] = 0x80;
+        return bmp;
     }
 
     /// <summary>Logs the seeded admin in at /fenvanex/login.aspx.</summary>

@@ -3,6 +3,9 @@ using System.Text;
 using AngleSharp.Html.Dom;
 using AngleSharp.Html.Parser;
 
+// Tests share one site and one database, and some of them change site-wide settings: they run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace House.Tests;
 
 /// <summary>
@@ -19,6 +22,9 @@ public class Browser
     public Uri Url { get; private set; }
     public string Html { get; private set; }
     public HttpStatusCode Status { get; private set; }
+    public string Refresh { get; private set; }
+
+    static Browser() => Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
 
     public Browser()
     {
@@ -89,7 +95,11 @@ public class Browser
     {
         Status = response.StatusCode;
         Url = response.RequestMessage.RequestUri;
-        Html = await response.Content.ReadAsStringAsync();
+        // pages that go through Common.RedirectPage are sent in GB2312 without a charset: decode them as a browser would
+        byte[] body = await response.Content.ReadAsByteArrayAsync();
+        try { Html = new UTF8Encoding(false, true).GetString(body); }
+        catch (DecoderFallbackException) { Html = Encoding.GetEncoding("GB18030").GetString(body); }
+        Refresh = response.Headers.TryGetValues("refresh", out var r) ? r.First() : null;
         return Html;
     }
 }

@@ -136,6 +136,8 @@ public partial class ShowAsk : System.Web.UI.Page
                 adddate = dr["AddDate"].ToString();
                 content = dr["Content"].ToString();
                 clicked = dr["Clicked"].ToString();
+                Label1.Text = dr["IsAutoSendMail"].ToString();
+                Label2.Text = dr["UserEmail"].ToString();
                 if (dr["UserEmail"].ToString() == "")
                 {
                     intro = dr["Title"].ToString();

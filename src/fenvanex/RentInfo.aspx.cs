@@ -22,9 +22,9 @@ public partial class fenvanex_RentInfo : System.Web.UI.Page
         {
             Button1.Attributes.Add("onclick", "javascript:return confirm('确定要删除所选中的信息？不可恢复')");
             Button2.Attributes.Add("onclick", "javascript:return confirm('确定要审核所选中的信息？')");
-            SetAspNetPager();
             BindCounts();
             BindMonth();
+            SetAspNetPager();
             BindGrid();
         }
     }

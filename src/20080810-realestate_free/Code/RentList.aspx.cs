@@ -618,10 +618,10 @@ public class RentList : System.Web.UI.Page, System.Web.SessionState.IRequiresSes
     {
         switch (p)
         {
-            case "500以内":
+            case "0-500":
                 this.AspNetPager1.RecordCount = RentProvider.GetCountsOfPrice(0, 500);
                 break;
-            case "3000以上":
+            case "3000-9999":
                 this.AspNetPager1.RecordCount = RentProvider.GetCountsOfPrice(3000, 9999);
                 break;
             case "500-1000":
@@ -819,24 +819,24 @@ public class RentList : System.Web.UI.Page, System.Web.SessionState.IRequiresSes
                 string date = Request.QueryString["PubDate"].ToString();
                 string keyw = Server.UrlDecode(Request.QueryString["KeyWord"].ToString());
                 string hz = Server.UrlDecode(Request.QueryString["HeZu"].ToString());
-                bool isage = Boolean.Parse(Request.QueryString["UserType"].ToString());
+                bool isage = Request.QueryString["UserType"].ToString() == "经纪人";
                 LoadCountsOfSearch(gid, hx, p, date, hz, isage,keyw);
             }
             else if (Request.QueryString["RegionID"] != null && Request.QueryString["t"] != null)
             {
-                string lx = ReturnHouseType(Request.QueryString["t"].ToString());
+                string lx = Request.QueryString["t"].ToString();
                 int gid = Convert.ToInt32(Request.QueryString["RegionID"]);
                 LoadCountsofRegionAndLeiXing(gid, lx);
             }
             else if (Request.QueryString["AreaID"] != null && Request.QueryString["t"] != null)
             {
-                string lx = ReturnHouseType(Request.QueryString["t"].ToString());
+                string lx = Request.QueryString["t"].ToString();
                 int aid = Convert.ToInt32(Request.QueryString["AreaID"]);
                 LoadCountsofAreaAndLeiXing(aid, lx);
             }
             else if (Request.QueryString["t"] != null && Request.QueryString.Count == 1)
             {
-                string lx = ReturnHouseType(Request.QueryString["t"].ToString());
+                string lx = Request.QueryString["t"].ToString();
                 LoadCountsOfLeiXing(lx);
             }
             else if (Request.QueryString["h"] != null && Request.QueryString.Count == 1)
@@ -846,13 +846,13 @@ public class RentList : System.Web.UI.Page, System.Web.SessionState.IRequiresSes
             }
             else if (Request.QueryString["RegionID"] != null && Request.QueryString["h"] != null)
             {
-                string h = ReturnHouseHold(Request.QueryString["h"].ToString());
+                string h = Request.QueryString["h"].ToString();
                 int gid = Convert.ToInt32(Request.QueryString["RegionID"]);
                 LoadCountsOfHuXingRegion(h, gid);
             }
             else if (Request.QueryString["AreaID"] != null && Request.QueryString["h"] != null)
             {
-                string h = ReturnHouseHold(Request.QueryString["h"].ToString());
+                string h = Request.QueryString["h"].ToString();
                 int aid = Convert.ToInt32(Request.QueryString["AreaID"]);
                 LoadCountsOfHuXingArea(h, aid);
             }
@@ -892,7 +892,7 @@ public class RentList : System.Web.UI.Page, System.Web.SessionState.IRequiresSes
             }
             else if (Request.QueryString["source"] != null && Request.QueryString.Count == 1)
             {
-                DataTable dt = RentProvider.GetCountsByToday();
+                DataTable dt = RentProvider.GetCountsOfUserType(Request.QueryString["source"].ToString() == "a");
                 this.AspNetPager1.RecordCount = int.Parse(dt.Rows[0][0].ToString());
                 dt.Dispose();
             }

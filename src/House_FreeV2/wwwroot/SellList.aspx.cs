@@ -425,6 +425,7 @@ public partial class SellList : System.Web.UI.Page
             case "four": return "四房";
             case "five": return "五房";
             case "fs": return "复式";
+            case "under":
             case "un": return "地下室";
             case "oth": return "其它户型";
             default: return "";
@@ -560,6 +561,9 @@ public partial class SellList : System.Web.UI.Page
                 break;
             case "1000万以上":
                 AspNetPager1.RecordCount = SellProvider.GetCountsOfPrice("0", "1000");
+                break;
+            default:
+                AspNetPager1.RecordCount = SellProvider.GetCountsOfPrice(ReturnTwoPrice(p)[0], ReturnTwoPrice(p)[1]);
                 break;
         }
     }

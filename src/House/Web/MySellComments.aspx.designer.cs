@@ -1,0 +1,3 @@
+public partial class MySellComments {
+    protected global::System.Web.UI.WebControls.DataList dlsellcom;
+}

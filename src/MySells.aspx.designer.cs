@@ -1,0 +1,5 @@
+public partial class MySells {
+    protected global::System.Web.UI.WebControls.DataGrid dgUsers;
+    protected global::Wuqi.Webdiyer.AspNetPager AspNetPager1;
+    protected global::System.Web.UI.WebControls.Button Button1;
+}

@@ -1,0 +1,4 @@
+public partial class pub {
+    protected global::System.Web.UI.WebControls.Image imqg;
+    protected global::System.Web.UI.WebControls.Image imqz;
+}

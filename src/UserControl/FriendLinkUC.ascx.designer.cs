@@ -1,0 +1,3 @@
+public partial class FriendLinks {
+    protected global::System.Web.UI.WebControls.DataList dllinks;
+}

@@ -1,0 +1,3 @@
+public partial class ShowAffiche {
+    protected global::System.Web.UI.WebControls.Label lbltitle;
+}

@@ -1,0 +1,3 @@
+public partial class AskFinished {
+    protected global::System.Web.UI.WebControls.DataList dlhot;
+}

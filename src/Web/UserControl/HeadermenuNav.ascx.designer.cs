@@ -1,0 +1,4 @@
+public partial class NavRent
+{
+    protected global::System.Web.UI.WebControls.DataList dlregion;
+}

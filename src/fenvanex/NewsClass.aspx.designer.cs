@@ -1,0 +1,7 @@
+public partial class fenvanex_NewsClass {
+    protected global::System.Web.UI.WebControls.DataGrid dg;
+    protected global::System.Web.UI.WebControls.TextBox TextBox1;
+    protected global::System.Web.UI.WebControls.TextBox TextBox2;
+    protected global::System.Web.UI.WebControls.Button Button1;
+    protected global::System.Web.UI.WebControls.Label Label2;
+}

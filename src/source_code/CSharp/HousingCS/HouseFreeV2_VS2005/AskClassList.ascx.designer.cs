@@ -1,0 +1,3 @@
+public partial class AskClassList {
+    protected global::System.Web.UI.WebControls.DataList dlclass;
+}

@@ -1,0 +1,3 @@
+public partial class AskGetUserHot {
+    protected global::System.Web.UI.WebControls.DataList dlhot;
+}

@@ -1,0 +1,3 @@
+public partial class NavSell {
+    protected global::System.Web.UI.WebControls.DataList dlregion;
+}

@@ -1,0 +1,3 @@
+public partial class NewestBBSPost {
+    protected global::System.Web.UI.WebControls.DataList dlpsotlist;
+}

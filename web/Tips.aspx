@@ -1,0 +1,14 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Tips" %>
+<%@ Register Src="~/UserControl/Header.ascx" TagName="Header" TagPrefix="uc1" %>
+<%@ Register Src="~/UserControl/Footer.ascx" TagName="Footer" TagPrefix="uc1" %>
+<!DOCTYPE html>
+<html>
+<head><meta charset="utf-8" /><title>提示信息</title></head>
+<body>
+<form id="form1" runat="server">
+<uc1:Header ID="Header1" runat="server" />
+<div style="margin:20px;"><%= Msg %></div>
+<uc1:Footer ID="Footer1" runat="server" />
+</form>
+</body>
+</html>

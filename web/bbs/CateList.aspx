@@ -1,0 +1,29 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="BBS_CateList" %>
+<%@ Register Src="~/bbs/BBSHeader.ascx" TagName="BBSHeader" TagPrefix="uc1" %>
+<%@ Register Src="~/bbs/BBSFooterl.ascx" TagName="BBSFooterl" TagPrefix="uc1" %>
+<%@ Register Src="~/bbs/BBSTop.ascx" TagName="BBSTop" TagPrefix="uc1" %>
+<%@ Register Src="~/bbs/BBSClassList.ascx" TagName="BBSClassList" TagPrefix="uc1" %>
+<%@ Register Assembly="AspNetPager" Namespace="Wuqi.Webdiyer" TagPrefix="webdiyer" %>
+<!DOCTYPE html>
+<html>
+<head><meta charset="utf-8" /><title><%= PageTitle %> 论坛</title></head>
+<body>
+<form id="form1" runat="server">
+  <uc1:BBSHeader ID="BBSHeader1" runat="server" />
+  <div>当前位置：<a href="Default.aspx">论坛首页</a> &gt; <%= ClassName %> <a href="<%= PostUrl() %>">[发表新贴]</a></div>
+  <uc1:BBSTop ID="BBSTop1" runat="server" />
+  <asp:DataList ID="dlpsotlist" runat="server">
+    <ItemTemplate>
+      <a href='<%# FormatUrl.BBSContentUrl(Eval("Bid").ToString()) %>'><%# Eval("Title") %></a>
+      [<a href='<%# FormatUrl.BBSSubClassUrl(Eval("Sid").ToString()) %>'><%# Eval("SName") %></a>]
+      作者：<%# FilterUser(Eval("Uid").ToString(), Eval("Uip").ToString()) %>
+      回复：<%# Eval("ReplyCounts") %> 点击：<%# Eval("Clicked") %> 发表：<%# Eval("AddDate") %>
+      最后回复：<%# Eval("LastReplyUser") %>
+    </ItemTemplate>
+  </asp:DataList>
+  <webdiyer:AspNetPager ID="AspNetPager1" runat="server" PageSize="20" OnPageChanged="AspNetPager1_PageChanged" />
+  <uc1:BBSClassList ID="BBSClassList1" runat="server" />
+  <uc1:BBSFooterl ID="BBSFooterl1" runat="server" />
+</form>
+</body>
+</html>

@@ -1,0 +1,24 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="fenvanex_RentComm" %>
+<!DOCTYPE html>
+<html>
+<head><meta charset="utf-8" /><title>出租评论管理</title></head>
+<body>
+<form id="form1" runat="server">
+  <h2>出租评论管理</h2>
+  <p><asp:Label ID="Label2" runat="server" ForeColor="Red" /></p>
+  <asp:DataGrid ID="dg" runat="server" AutoGenerateColumns="false" DataKeyField="RCID" AllowPaging="true" PageSize="20"
+    OnDeleteCommand="dg_DeleteCommand" OnItemCreated="dg_ItemCreated" OnPageIndexChanged="dg_PageIndexChanged">
+    <Columns>
+      <asp:ButtonColumn CommandName="Delete" Text="删除" ButtonType="PushButton" />
+      <asp:TemplateColumn HeaderText="选择"><ItemTemplate><asp:CheckBox ID="CheckBox1" runat="server" /></ItemTemplate></asp:TemplateColumn>
+      <asp:HyperLinkColumn DataTextField="Title" DataNavigateUrlField="RentID" DataNavigateUrlFormatString="Rent_View.aspx?RentID={0}" HeaderText="房源" />
+      <asp:BoundColumn DataField="UserContent" HeaderText="内容" />
+      <asp:BoundColumn DataField="LoginAcc" HeaderText="用户" />
+      <asp:BoundColumn DataField="UserIP" HeaderText="IP" />
+      <asp:BoundColumn DataField="AddDate" HeaderText="时间" />
+    </Columns>
+  </asp:DataGrid>
+  <p><asp:Button ID="Button1" runat="server" Text="删除所选" OnClick="Button1_Click" /></p>
+</form>
+</body>
+</html>
