@@ -122,11 +122,7 @@ END;;
 CREATE OR REPLACE PROCEDURE BBS_Settings_Get() BEGIN SELECT * FROM BBSSettings; END;;
 
 CREATE OR REPLACE PROCEDURE Region_Add(p_regionname VARCHAR(15)) BEGIN INSERT INTO Region (RegionName) VALUES (p_regionname); END;;
-CREATE OR REPLACE PROCEDURE Region_Delete(p_regionid INT)
-BEGIN
-  DELETE FROM Area WHERE RegionID = p_regionid;
-  DELETE FROM Region WHERE RegionID = p_regionid;
-END;;
+CREATE OR REPLACE PROCEDURE Region_Delete(p_regionid INT) BEGIN DELETE FROM Region WHERE RegionID = p_regionid; END;;
 CREATE OR REPLACE PROCEDURE Region_Update(p_regionname VARCHAR(15), p_regionid INT)
 BEGIN UPDATE Region SET RegionName = p_regionname WHERE RegionID = p_regionid; END;;
 CREATE OR REPLACE PROCEDURE Region_GetSingle(p_regionid INT) BEGIN SELECT * FROM Region WHERE RegionID = p_regionid; END;;

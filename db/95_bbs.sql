@@ -1,4 +1,5 @@
 -- Forum (issue 12): boards, sub-boards, threads and replies, with the procedures of
+-- (write procedures hold one modifying statement: MariaDB reports the rows of all of a CALL's statements)
 -- BBSClassProvider, BBSSubClassProvider, BBSProvider and BBSReplyProvider.
 -- (BBSSettings and its procedures stand in db/10_site.sql.)
 
@@ -41,14 +42,13 @@ CREATE TABLE BBS (
   BFrom VARCHAR(20) NOT NULL DEFAULT '',
   Cid INT NOT NULL,
   Sid INT NOT NULL,
-  ReplyCounts INT NOT NULL DEFAULT 0,
   LastReplyDate DATETIME NOT NULL,
   TitleColor VARCHAR(10) NOT NULL DEFAULT '',
   LastReplyUser VARCHAR(200) NOT NULL DEFAULT '',
   KEY ix_bbs_cid (Cid),
   KEY ix_bbs_sid (Sid),
   KEY ix_bbs_uid (Uid)
-);
+) ENGINE=InnoDB;
 
 CREATE TABLE BBS_Reply (
   Rid BIGINT AUTO_INCREMENT PRIMARY KEY,
@@ -58,9 +58,14 @@ CREATE TABLE BBS_Reply (
   Uid BIGINT NOT NULL DEFAULT 0,
   Uip VARCHAR(50) NOT NULL DEFAULT '',
   IsAudited TINYINT(1) NOT NULL DEFAULT 0,
-  KEY ix_bbs_reply_bid (Bid),
-  KEY ix_bbs_reply_uid (Uid)
-);
+  KEY ix_bbs_reply_uid (Uid),
+  FOREIGN KEY (Bid) REFERENCES BBS (Bid) ON DELETE CASCADE
+) ENGINE=InnoDB;
+
+-- threads as the pages read them: with their board names and the count of their audited replies
+CREATE OR REPLACE VIEW BBS_List AS
+  SELECT b.*, (SELECT COUNT(*) FROM BBS_Reply r WHERE r.Bid = b.Bid AND r.IsAudited = 1) AS ReplyCounts, c.CName, s.SName
+  FROM BBS b LEFT JOIN BBS_Class c ON c.Cid = b.Cid LEFT JOIN BBS_SubClass s ON s.Sid = b.Sid;
 
 DELIMITER ;;
 
@@ -138,9 +143,9 @@ CREATE OR REPLACE PROCEDURE BBS_Add(p_title VARCHAR(255), p_content TEXT, p_addd
   p_bfrom VARCHAR(20), p_cid INT, p_sid INT, p_replycounts INT, p_lastreplydate DATETIME, p_titlecolor VARCHAR(10), p_lastreplyuser VARCHAR(200))
 BEGIN
   INSERT INTO BBS (Title, Content, AddDate, Uid, Uip, Clicked, IsRecom, IsAudited, IsTop, IsTop_All, IsLock, BFrom, Cid, Sid,
-                   ReplyCounts, LastReplyDate, TitleColor, LastReplyUser)
+                   LastReplyDate, TitleColor, LastReplyUser)
   SELECT p_title, p_content, p_adddate, p_uid, IFNULL(p_uip, ''), p_clicked, p_isrecom, p_isaudited, p_istop, p_istop_all, p_islock,
-         IFNULL(p_bfrom, ''), p_cid, p_sid, p_replycounts, p_lastreplydate, IFNULL(p_titlecolor, ''), IFNULL(p_lastreplyuser, '')
+         IFNULL(p_bfrom, ''), p_cid, p_sid, p_lastreplydate, IFNULL(p_titlecolor, ''), IFNULL(p_lastreplyuser, '')
   FROM DUAL WHERE TRIM(IFNULL(p_title, '')) <> '' AND TRIM(IFNULL(p_content, '')) <> '';
 END;;
 
@@ -151,20 +156,20 @@ CREATE OR REPLACE PROCEDURE BBS_Update(p_title VARCHAR(255), p_content TEXT, p_a
 BEGIN
   UPDATE BBS SET Title = p_title, Content = p_content, AddDate = p_adddate, Uid = p_uid, Uip = IFNULL(p_uip, ''), Clicked = p_clicked,
     IsRecom = p_isrecom, IsAudited = p_isaudited, IsTop = p_istop, IsTop_All = p_istop_all, IsLock = p_islock, BFrom = IFNULL(p_bfrom, ''),
-    Cid = p_cid, Sid = p_sid, ReplyCounts = p_replycounts, LastReplyDate = p_lastreplydate, TitleColor = IFNULL(p_titlecolor, ''),
+    Cid = p_cid, Sid = p_sid, LastReplyDate = p_lastreplydate, TitleColor = IFNULL(p_titlecolor, ''),
     LastReplyUser = IFNULL(p_lastreplyuser, '')
   WHERE Bid = p_bid;
 END;;
 
+-- (its replies go with it through the foreign key)
 CREATE OR REPLACE PROCEDURE BBS_Delete(p_bid BIGINT)
 BEGIN
-  DELETE FROM BBS_Reply WHERE Bid = p_bid;
   DELETE FROM BBS WHERE Bid = p_bid;
 END;;
 
 CREATE OR REPLACE PROCEDURE BBS_GetAll()
 BEGIN
-  SELECT b.*, c.CName, s.SName FROM BBS b LEFT JOIN BBS_Class c ON c.Cid = b.Cid LEFT JOIN BBS_SubClass s ON s.Sid = b.Sid
+  SELECT b.* FROM BBS_List b
   ORDER BY b.Bid DESC;
 END;;
 
@@ -180,13 +185,13 @@ END;;
 
 CREATE OR REPLACE PROCEDURE BBS_GetByAudited(p_isaudited TINYINT(1))
 BEGIN
-  SELECT b.*, c.CName, s.SName FROM BBS b LEFT JOIN BBS_Class c ON c.Cid = b.Cid LEFT JOIN BBS_SubClass s ON s.Sid = b.Sid
+  SELECT b.* FROM BBS_List b
   WHERE b.IsAudited = p_isaudited ORDER BY b.Bid DESC;
 END;;
 
 CREATE OR REPLACE PROCEDURE BBS_GetRecom()
 BEGIN
-  SELECT b.*, c.CName, s.SName FROM BBS b LEFT JOIN BBS_Class c ON c.Cid = b.Cid LEFT JOIN BBS_SubClass s ON s.Sid = b.Sid
+  SELECT b.* FROM BBS_List b
   WHERE b.IsRecom = 1 AND b.IsAudited = 1 ORDER BY b.Bid DESC;
 END;;
 
@@ -202,7 +207,7 @@ END;;
 
 CREATE OR REPLACE PROCEDURE BBS_GetByCidByAudited(p_cid INT)
 BEGIN
-  SELECT b.*, c.CName, s.SName FROM BBS b LEFT JOIN BBS_Class c ON c.Cid = b.Cid LEFT JOIN BBS_SubClass s ON s.Sid = b.Sid
+  SELECT b.* FROM BBS_List b
   WHERE b.Cid = p_cid AND b.IsAudited = 1 ORDER BY b.Bid DESC;
 END;;
 
@@ -213,61 +218,61 @@ END;;
 
 CREATE OR REPLACE PROCEDURE BBS_GetBySidByAudited(p_sid INT)
 BEGIN
-  SELECT b.*, c.CName, s.SName FROM BBS b LEFT JOIN BBS_Class c ON c.Cid = b.Cid LEFT JOIN BBS_SubClass s ON s.Sid = b.Sid
+  SELECT b.* FROM BBS_List b
   WHERE b.Sid = p_sid AND b.IsAudited = 1 ORDER BY b.Bid DESC;
 END;;
 
 CREATE OR REPLACE PROCEDURE BBS_GetSingle(p_bid BIGINT)
 BEGIN
-  SELECT b.*, c.CName, s.SName FROM BBS b LEFT JOIN BBS_Class c ON c.Cid = b.Cid LEFT JOIN BBS_SubClass s ON s.Sid = b.Sid
+  SELECT b.* FROM BBS_List b
   WHERE b.Bid = p_bid;
 END;;
 
 CREATE OR REPLACE PROCEDURE BBS_GetSingleByAudited(p_bid BIGINT)
 BEGIN
-  SELECT b.*, c.CName, s.SName FROM BBS b LEFT JOIN BBS_Class c ON c.Cid = b.Cid LEFT JOIN BBS_SubClass s ON s.Sid = b.Sid
+  SELECT b.* FROM BBS_List b
   WHERE b.Bid = p_bid AND b.IsAudited = 1;
 END;;
 
 CREATE OR REPLACE PROCEDURE BBS_GetSomeByCidAudited(p_counts INT, p_cid INT)
 BEGIN
-  SELECT * FROM BBS WHERE Cid = p_cid AND IsAudited = 1 ORDER BY Bid DESC LIMIT p_counts;
+  SELECT * FROM BBS_List WHERE Cid = p_cid AND IsAudited = 1 ORDER BY Bid DESC LIMIT p_counts;
 END;;
 
 CREATE OR REPLACE PROCEDURE BBS_GetSomeBySidAudited(p_counts INT, p_sid INT)
 BEGIN
-  SELECT * FROM BBS WHERE Sid = p_sid AND IsAudited = 1 ORDER BY Bid DESC LIMIT p_counts;
+  SELECT * FROM BBS_List WHERE Sid = p_sid AND IsAudited = 1 ORDER BY Bid DESC LIMIT p_counts;
 END;;
 
 CREATE OR REPLACE PROCEDURE BBS_GetSomeRecom(p_counts INT)
 BEGIN
-  SELECT * FROM BBS WHERE IsRecom = 1 AND IsAudited = 1 ORDER BY Bid DESC LIMIT p_counts;
+  SELECT * FROM BBS_List WHERE IsRecom = 1 AND IsAudited = 1 ORDER BY Bid DESC LIMIT p_counts;
 END;;
 
 -- the home page's newest posts box
 CREATE OR REPLACE PROCEDURE BBS_GetSome()
 BEGIN
-  SELECT * FROM BBS WHERE IsAudited = 1 ORDER BY Bid DESC LIMIT 10;
+  SELECT * FROM BBS_List WHERE IsAudited = 1 ORDER BY Bid DESC LIMIT 10;
 END;;
 
 CREATE OR REPLACE PROCEDURE BBS_GetTop()
 BEGIN
-  SELECT * FROM BBS WHERE IsTop = 1 AND IsAudited = 1 ORDER BY Bid DESC;
+  SELECT * FROM BBS_List WHERE IsTop = 1 AND IsAudited = 1 ORDER BY Bid DESC;
 END;;
 
 CREATE OR REPLACE PROCEDURE BBS_GetTopByCid(p_cid INT)
 BEGIN
-  SELECT * FROM BBS WHERE IsTop = 1 AND IsAudited = 1 AND Cid = p_cid ORDER BY Bid DESC;
+  SELECT * FROM BBS_List WHERE IsTop = 1 AND IsAudited = 1 AND Cid = p_cid ORDER BY Bid DESC;
 END;;
 
 CREATE OR REPLACE PROCEDURE BBS_GetTopBySid(p_sid INT)
 BEGIN
-  SELECT * FROM BBS WHERE IsTop = 1 AND IsAudited = 1 AND Sid = p_sid ORDER BY Bid DESC;
+  SELECT * FROM BBS_List WHERE IsTop = 1 AND IsAudited = 1 AND Sid = p_sid ORDER BY Bid DESC;
 END;;
 
 CREATE OR REPLACE PROCEDURE BBS_GetTopAll()
 BEGIN
-  SELECT * FROM BBS WHERE IsTop_All = 1 AND IsAudited = 1 ORDER BY Bid DESC;
+  SELECT * FROM BBS_List WHERE IsTop_All = 1 AND IsAudited = 1 ORDER BY Bid DESC;
 END;;
 
 CREATE OR REPLACE PROCEDURE BBS_GetCountsOfUid(p_uid BIGINT)
@@ -277,7 +282,7 @@ END;;
 
 CREATE OR REPLACE PROCEDURE BBS_GetByUid(p_uid BIGINT)
 BEGIN
-  SELECT b.*, c.CName, s.SName FROM BBS b LEFT JOIN BBS_Class c ON c.Cid = b.Cid LEFT JOIN BBS_SubClass s ON s.Sid = b.Sid
+  SELECT b.* FROM BBS_List b
   WHERE b.Uid = p_uid ORDER BY b.Bid DESC;
 END;;
 
@@ -302,10 +307,9 @@ BEGIN
 END;;
 
 -- ---------- replies (BBSReplyProvider) ----------
--- a reply needs content; the thread counts its replies
+-- a reply needs content
 CREATE OR REPLACE PROCEDURE BBS_Reply_Add(p_bid BIGINT, p_rcontent TEXT, p_adddate DATETIME, p_uid BIGINT, p_uip VARCHAR(50), p_isaudited TINYINT(1))
 BEGIN
-  UPDATE BBS SET ReplyCounts = ReplyCounts + 1 WHERE Bid = p_bid AND TRIM(IFNULL(p_rcontent, '')) <> '';
   INSERT INTO BBS_Reply (Bid, RContent, AddDate, Uid, Uip, IsAudited)
   SELECT p_bid, p_rcontent, p_adddate, p_uid, IFNULL(p_uip, ''), p_isaudited
   FROM DUAL WHERE TRIM(IFNULL(p_rcontent, '')) <> '' AND EXISTS (SELECT 1 FROM BBS WHERE Bid = p_bid);
@@ -313,7 +317,6 @@ END;;
 
 CREATE OR REPLACE PROCEDURE BBS_Reply_Delete(p_rid BIGINT)
 BEGIN
-  UPDATE BBS b JOIN BBS_Reply r ON r.Bid = b.Bid SET b.ReplyCounts = GREATEST(b.ReplyCounts - 1, 0) WHERE r.Rid = p_rid;
   DELETE FROM BBS_Reply WHERE Rid = p_rid;
 END;;
 

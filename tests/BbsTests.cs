@@ -30,6 +30,9 @@ public class BbsTests
     private static string ThreadId(string html, string title) =>
         Regex.Match(html, @"ViewThread\.aspx\?Tid=(\d+)'>" + Regex.Escape(title)).Groups[1].Value;
 
+    /// <summary>The name of the first row's check box in a grid.</summary>
+    private static string Box(string html, string id) => Regex.Match(html, "name=\"(dg\\$ctl\\d+\\$" + id + ")\"").Groups[1].Value;
+
     private static async Task Settings(Browser admin, bool audit, bool login, bool closed)
     {
         await admin.Get("/fenvanex/BBS_Settings.aspx");
@@ -133,7 +136,7 @@ public class BbsTests
         string bid = Regex.Match(admin.Html, @"BBS_View\.aspx\?Bid=(\d+)'>" + Regex.Escape(title)).Groups[1].Value;
         Assert.NotEqual("", bid);
         await admin.Get("/fenvanex/BBS.aspx?bid=" + bid);
-        await admin.Post("Button2", new() { ["dg$ctl02$CheckBox2"] = "on" });
+        await admin.Post("Button2", new() { [Box(admin.Html, "CheckBox2")] = "on" });
         Assert.Contains(title, await m.Get("/bbs/CateList.aspx?Sid=" + sid));
 
         await admin.Get("/fenvanex/BBS_View.aspx?Bid=" + bid);
@@ -144,7 +147,7 @@ public class BbsTests
         Assert.Contains("该贴已锁，不能回复", await m.Get("/bbs/ViewThread.aspx?Tid=" + bid));
 
         await admin.Get("/fenvanex/BBS.aspx?bid=" + bid);
-        await admin.Post("Button1", new() { ["dg$ctl02$CheckBox1"] = "on" });
+        await admin.Post("Button1", new() { [Box(admin.Html, "CheckBox1")] = "on" });
         Assert.DoesNotContain(title, await m.Get("/bbs/CateList.aspx?Sid=" + sid));
         await m.Get("/bbs/ViewThread.aspx?Tid=" + bid);
         Assert.EndsWith("/bbs/Default.aspx", m.Url.AbsolutePath);
@@ -178,7 +181,7 @@ public class BbsTests
         Assert.Contains(reply + "已改", await m.Get("/bbs/ViewThread.aspx?Tid=" + tid));
 
         await admin.Get("/fenvanex/BBS_Reply.aspx?bid=" + tid);
-        await admin.Post("Button1", new() { ["dg$ctl02$CheckBox1"] = "on" });
+        await admin.Post("Button1", new() { [Box(admin.Html, "CheckBox1")] = "on" });
         Assert.DoesNotContain(reply, await m.Get("/bbs/ViewThread.aspx?Tid=" + tid));
     }
 

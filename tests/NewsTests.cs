@@ -124,6 +124,12 @@ public class NewsTests
         html = await member.Post("Button1", new() { [radio] = "RadioButton1" });
         Assert.Contains("标志成功", html);
         Assert.Contains(title, await member.Get("/AskCenter.aspx"));
+
+        html = await member.Get("/MyAsk.aspx");
+        string del = Match(html, @"name=""(dgUsers\$ctl\d+\$ctl\d+)"" value=""删除""[^>]*/>\s*</td><td>\s*<input[^>]*/>\s*</td><td>\s*<a href='ShowAsk.aspx\?AskID=" + id + "'");
+        html = await member.Post(del);
+        Assert.Contains("删除成功", html);
+        Assert.DoesNotContain(title, html);
     }
 
     [Fact]

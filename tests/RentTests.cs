@@ -16,6 +16,11 @@ public class RentTests
         return b;
     }
 
+    /// <summary>The six photo inputs of the posting forms. The pages read every file input, and Browser can't post an
+    /// empty one as a browser does, so each gets the photo.</summary>
+    private static Dictionary<string, (string, byte[])> Photos() =>
+        Enumerable.Range(1, 6).ToDictionary(i => "File" + i, i => ("room" + i + ".bmp", Photo()));
+
     private static Dictionary<string, string> Form(string title, string quarter) => new()
     {
         ["tbtitle"] = title, ["tbaddress"] = "天河路100号", ["rbrenttype"] = "整租", ["rbleixing"] = "小区住宅",
@@ -25,10 +30,10 @@ public class RentTests
     };
 
     /// <summary>Posts a rental at /AddRent.aspx as the logged-in member and returns its RentID (found in the member's list).</summary>
-    private static async Task<string> PostRental(Browser b, string title, bool photo = false)
+    private static async Task<string> PostRental(Browser b, string title)
     {
         await b.Get("/AddRent.aspx");
-        await b.Post("btnOK", Form(title, Browser.Unique("q")), photo ? new() { ["File1"] = ("room.bmp", Photo()) } : null);
+        await b.Post("btnOK", Form(title, Browser.Unique("q")), Photos());
         Assert.Contains("flag=prsu", b.Url.Query);
         return RentIdIn(await b.Get("/MyRents.aspx"), title);
     }
@@ -65,7 +70,7 @@ public class RentTests
         string region = doc.QuerySelector("select[name=ddlRegion] option").GetAttribute("value");
         string area = doc.QuerySelector("select[name=ddlArea] option").GetAttribute("value");
         string title = Browser.Unique("阳光两房"), quarter = Browser.Unique("花园");
-        await b.Post("btnOK", Form(title, quarter), new() { ["File1"] = ("room.bmp", Photo()) });
+        await b.Post("btnOK", Form(title, quarter), Photos());
         Assert.Contains("flag=prsu", b.Url.Query);
 
         var v = new Browser();
@@ -106,7 +111,7 @@ public class RentTests
         string title = Browser.Unique("匿名单间");
         var f = Form(title, Browser.Unique("q"));
         f["tbuname"] = "王五"; f["tbtel"] = "020-11112222"; f["tbmobile"] = "13700000000"; f["tbemail"] = "w@example.com";
-        await b.Post("btnOK", f);
+        await b.Post("btnOK", f, Photos());
         Assert.Contains("flag=prsu_anon", b.Url.Query);
         string id = RentIdIn(await b.Get("/RentList.aspx"), title);
         Assert.Contains("王五", await b.Get("/showRent.aspx?RentID=" + id));

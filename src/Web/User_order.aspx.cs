@@ -106,8 +106,30 @@ public partial class Users_Order : System.Web.UI.Page
     {
         try
         {
-
-            
+            if (Common.GetCookie("UserLogin") != "")
+            {
+                string f = "1"; float totalprice = Common.GetOneMonthPrice(); string scores = Common.GetOneMonthScores();
+                if (RadioButtonList1.SelectedValue == "2") { f = "3"; totalprice = Common.GetThreeMonthPrice(); scores = Common.GetThreeMonthScores(); }
+                if (RadioButtonList1.SelectedValue == "3") { f = "6"; totalprice = Common.GetHalfYearPrice(); scores = Common.GetHalfYearScores(); }
+                if (RadioButtonList1.SelectedValue == "4") { f = "12"; totalprice = Common.GetOneYearPrice(); scores = Common.GetOneYearScores(); }
+                long uid = Common.GetUserID(Common.GetCookie("UserLogin"));
+                DateTime addate = DateTime.Now;
+                string orderid = addate.ToString("yyyyMMddhhmmss");
+                string orderintro = "购买套餐：" + RadioButtonList1.SelectedItem.Text;
+                if (NewOrder(uid, addate, totalprice, orderintro, false, uid.ToString() + orderid, int.Parse(scores)))
+                {
+                    Response.Redirect("Users_Order_Status.aspx?a=su&oid=" + orderid + "&date=" + addate.ToString() + "&score=" + scores + "&f=" + f + "&i=" + Server.UrlEncode(orderintro));
+                }
+                else
+                {
+                    this.Tips = "系统错误，无法生成订单，积分购买失败，请联系管理员<br>";
+                    return;
+                }
+            }
+            else
+            {
+                Response.Redirect(FormatUrl.LoginUrl());
+            }
         }
         catch
         {

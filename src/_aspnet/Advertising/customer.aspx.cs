@@ -206,6 +206,26 @@ public partial class Advertising_customer : System.Web.UI.Page
     {
         try
         {
+            string picurl = "";
+            string adnumber = DateTime.Now.ToString("yyyyMMddhhmmss");
+            if (FileUpload1.HasFile)
+            {
+                string fileext = System.IO.Path.GetExtension(FileUpload1.FileName);
+                if (fileext.ToLower() != ".jpg" && fileext.ToLower() != ".gif" && fileext.ToLower() != ".png")
+                {
+                    Tips = "只能上传jpg.gif.png文件";
+                    return;
+                }
+                FileUpload1.SaveAs(Server.MapPath("~/ad/") + adnumber + fileext);
+                picurl = Common.GetSiteUrl() + "/ad/" + adnumber + fileext;
+            }
+            string text = tbadtext.Text.Trim().Replace("<", "").Replace(">", "");
+            if (!ADProvider.Add(tbuname.Text.Trim(), tbuphone.Text.Trim(), DateTime.Now, DateTime.Now.AddMonths(GetMonth()), picurl, tburl.Text.Trim(), text, 0,
+                GetPID(Request.QueryString["p"].ToString(), Request.QueryString["po"].ToString()), false, adnumber, (int)Common.GetUserID(Common.GetCookie("UserLogin"))))
+            {
+                Tips = Common.AddMsg(false);
+                return;
+            }
             Tips = "您的的广告位已购买成功";
         }
         catch

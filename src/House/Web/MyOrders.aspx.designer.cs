@@ -1,0 +1,3 @@
+public partial class MyOrders {
+    protected global::System.Web.UI.WebControls.DataGrid dg;
+}
