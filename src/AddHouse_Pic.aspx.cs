@@ -380,12 +380,12 @@ public partial class AddHouse_Pic : System.Web.UI.Page
             s6 = s6x[0].ToString() + "$" + s6x[1].ToString();
         }
         #endregion
-        File1.Dispose();
-        File2.Dispose();
-        File3.Dispose();
-        File4.Dispose();
-        File5.Dispose();
-        File6.Dispose();
+        File7.Dispose();
+        File8.Dispose();
+        File9.Dispose();
+        File10.Dispose();
+        File11.Dispose();
+        File12.Dispose();
         return s1 + "|" + s2 + "|" + s3 + "|" + s4 + "|" + s5 + "|" + s6;
     }
     #endregion

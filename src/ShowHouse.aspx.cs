@@ -166,6 +166,9 @@ public partial class ShowHouse : System.Web.UI.Page {
     /// <param name="e"></param>
     protected void btnok_Click(object sender, EventArgs e) {
         try {
+            long uid = Common.GetCookie("UserLogin") != "" ? Common.GetUserID(Common.GetCookie("UserLogin").ToString()) : 0;
+            if(AddTG(int.Parse(Request.QueryString["HouseID"].ToString()), uid, tbname.Text, tbhuxing.Text, tbtel.Text, tbaddress.Text, tbqq.Text, tbemail.Text, RadioButtonList1.SelectedValue, tbmsg.Text.Replace(" ", "&nbsp;").Replace("\n", "<br>"), DateTime.Now))
+                Response.Redirect("Tips.aspx?flag=tglpsucc");
         } catch {
 
         }

@@ -48,6 +48,7 @@ public class Browser
         var doc = new HtmlParser().ParseDocument(Html);
         var form = (IHtmlFormElement)doc.Forms[0];
         var values = new List<KeyValuePair<string, string>>();
+        var fileInputs = new List<string>();
         foreach (var e in form.Elements)
         {
             string name = e.GetAttribute("name");
@@ -55,6 +56,7 @@ public class Browser
             if (e is IHtmlInputElement i)
             {
                 string type = (i.Type ?? "text").ToLowerInvariant();
+                if (type == "file") fileInputs.Add(name);
                 if (type is "submit" or "button" or "image" or "file" or "reset") continue;
                 if ((type is "checkbox" or "radio") && !i.IsChecked) continue;
                 values.Add(new(name, i.GetAttribute("value") ?? (type is "checkbox" or "radio" ? "on" : "")));
@@ -86,6 +88,14 @@ public class Browser
             var multi = new MultipartFormDataContent();
             foreach (var v in values) multi.Add(new StringContent(v.Value, Encoding.UTF8), v.Key);
             foreach (var f in files) multi.Add(new ByteArrayContent(f.Value.data), f.Key, f.Value.name);
+            // a browser sends every file field, the empty ones with no file name
+            foreach (var name in fileInputs.Where(n => !files.ContainsKey(n)))
+            {
+                var empty = new ByteArrayContent(Array.Empty<byte>());
+                empty.Headers.ContentDisposition = new("form-data") { Name = "\"" + name + "\"", FileName = "\"\"" };
+                empty.Headers.ContentType = new("application/octet-stream");
+                multi.Add(empty);
+            }
             content = multi;
         }
         return await Load(await http.PostAsync(action, content));

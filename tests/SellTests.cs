@@ -44,7 +44,7 @@ public class SellTests
 
     private static string SellIdIn(string html, string title)
     {
-        var m = Regex.Match(html, "ShowSell\\.aspx\\?SellID=(\\d+)\"[^>]*>" + Regex.Escape(title) + "<");
+        var m = Regex.Match(html, "ShowSell\\.aspx\\?SellID=(\\d+)\"?[^>]*>" + Regex.Escape(title) + "<");
         Assert.True(m.Success, "listing " + title + " not found");
         return m.Groups[1].Value;
     }

@@ -5,6 +5,7 @@
 <%@ Register Src="~/UserControl/Footer.ascx" TagName="Footer" TagPrefix="uc1" %>
 <%@ Register Src="~/UserControl/FriendLinks.ascx" TagName="FriendLinks" TagPrefix="uc1" %>
 <%@ Register Src="~/UserControl/NewestBBSPost.ascx" TagName="NewestBBSPost" TagPrefix="uc1" %>
+<%@ Register Src="~/UserControl/Sell_Selled.ascx" TagName="Sell_Selled" TagPrefix="uc1" %>
 <!DOCTYPE html>
 <html>
 <head><meta charset="utf-8" /><title>首页</title></head>
@@ -20,6 +21,7 @@
 <a href="Register.aspx">注册</a> | <a href="UserLogin.aspx">登录</a> | <a href="UserCenter.aspx">会员中心</a>
 </div>
 <uc1:NewestBBSPost ID="NewestBBSPost1" runat="server" />
+<uc1:Sell_Selled ID="Sell_Selled1" runat="server" />
 <uc1:FriendLinks ID="FriendLinks1" runat="server" />
 <uc1:Footer ID="Footer1" runat="server" />
 </form>

@@ -26,6 +26,7 @@ public partial class AddHouse : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        AjaxPro.Utility.RegisterTypeForAjax(typeof(AddHouse));
         this.tbname.Attributes.Add("onblur", "return CheckLouPanExist(this.value);");
         if (!IsPostBack)
         {

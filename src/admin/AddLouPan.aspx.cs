@@ -14,6 +14,7 @@ public partial class admin_AddLouPan : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
+        AjaxPro.Utility.RegisterTypeForAjax(typeof(admin_AddLouPan));
         tbname.Attributes.Add("onblur", "return CheckLouPanExist(this.value);");
         if (!IsPostBack)
         {

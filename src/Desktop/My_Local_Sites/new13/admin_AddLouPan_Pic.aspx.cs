@@ -362,12 +362,12 @@ public partial class admin_AddLouPan_Pic : System.Web.UI.Page
             bpick6 = arr12[0].ToString() + "$" + arr12[1].ToString();
 
         }
-        File1.Dispose();
-        File2.Dispose();
-        File3.Dispose();
-        File4.Dispose();
-        File5.Dispose();
-        File6.Dispose();
+        File7.Dispose();
+        File8.Dispose();
+        File9.Dispose();
+        File10.Dispose();
+        File11.Dispose();
+        File12.Dispose();
 
 
         return bpick1 + "|" + bpick2 + "|" + bpick3 + "|" + bpick4 + "|" + bpick5 + "|" + bpick6;

@@ -1,0 +1,3 @@
+public partial class MyTGLP {
+    protected global::System.Web.UI.WebControls.DataGrid dg;
+}
