@@ -495,10 +495,10 @@ END;;
 
 CREATE OR REPLACE PROCEDURE Sell_GetTopDealShops()
 BEGIN
-  SELECT u.UserID, u.LoginAcc, u.RealName, COUNT(*) AS Counts
-  FROM Sell s JOIN Users u ON u.UserID = s.UserID
-  WHERE s.IsSelled = 1 AND u.IsAgent = 1
-  GROUP BY u.UserID, u.LoginAcc, u.RealName ORDER BY Counts DESC, u.UserID LIMIT 10;
+  SELECT u.UserID, u.LoginAcc, u.RealName, sh.ShopID, COUNT(*) AS Counts
+  FROM Sell s JOIN Users u ON u.UserID = s.UserID JOIN Shops sh ON sh.UserID = u.UserID
+  WHERE s.IsSelled = 1
+  GROUP BY u.UserID, u.LoginAcc, u.RealName, sh.ShopID ORDER BY Counts DESC, u.UserID LIMIT 10;
 END;;
 
 CREATE OR REPLACE PROCEDURE Sell_Comments_Add(p_userip VARCHAR(18), p_usercontent VARCHAR(500), p_adddate DATETIME, p_sellid BIGINT, p_userid BIGINT)

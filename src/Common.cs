@@ -724,7 +724,7 @@ public class Common
     }
     public static void RedirectPage(string pageurl, int timeout)
     {
-        HttpContext.Current.Response.ContentEncoding = System.Text.Encoding.GetEncoding("gb2312");
+        HttpContext.Current.Response.ContentEncoding = System.Text.Encoding.UTF8;
         HttpContext.Current.Response.AppendHeader("refresh", "" + timeout + ";url=" + pageurl + "");
         HttpContext.Current.Response.Flush();
     }

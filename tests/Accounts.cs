@@ -20,8 +20,9 @@ public static class Accounts
         return acc;
     }
 
-    /// <summary>Registers an agent and its shop at /Reg-Age.aspx; the browser is then logged in. Returns the account name.</summary>
-    public static async Task<string> RegisterAgent(Browser b)
+    /// <summary>Registers an agent and its shop at /Reg-Age.aspx (with the photo, if given); the browser is then logged in.
+    /// Returns the account name.</summary>
+    public static async Task<string> RegisterAgent(Browser b, byte[] photo = null)
     {
         string acc = Browser.Unique("a");
         await b.Get("/Reg-Age.aspx");
@@ -30,7 +31,7 @@ public static class Accounts
             ["tbacc"] = acc, ["tbpwd1"] = "pw123456", ["tbpwd2"] = "pw123456", ["tbrealname"] = "李四",
             ["tbtel"] = "020-87654321", ["tbmobile"] = "13900000000", ["tbmail"] = acc + "@example.com",
             ["tbqq"] = "54321", ["tbmsn"] = "", ["tbcompany"] = "测试地产" + acc, ["tbaddress"] = "天河路1号",
-        }, new() { ["File1"] = ("photo.bmp", Photo()) });   // the form is multipart: a browser always sends its file field
+        }, photo == null ? new() : new() { ["File1"] = ("photo.bmp", photo) });   // the form is multipart
         return acc;
     }
 

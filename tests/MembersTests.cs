@@ -50,7 +50,7 @@ public class MembersTests
     public async Task RegisterAgentCreatesAgentAndShop()
     {
         var b = new Browser();
-        string acc = await Accounts.RegisterAgent(b);
+        string acc = await Accounts.RegisterAgent(b, Accounts.Photo());
         Assert.Contains("flag=regsucc", b.Url.ToString());
         Assert.Equal(acc, Cookie(b, "UserLogin"));
         string html = await b.Get("/UserCenter.aspx");

@@ -195,13 +195,14 @@ public class SellTests
         await b.Get("/shop_isrented.aspx?sellid=" + id);
         Assert.Contains(title, b.Html);
         await b.Post("Button1");
+        string home = await new Browser().Get("/");
         Assert.Contains("已成交", await b.Get("/MySells.aspx"));
-        Assert.Contains(title, await new Browser().Get("/"));
 
         // then delete it
         await b.Post(InputInRow(b.Html, title, "input[value=删除]"));
         Assert.DoesNotContain(title, await b.Get("/MySells.aspx"));
         Assert.DoesNotContain(title, await b.Get("/SellList.aspx"));
+        Assert.Contains(title, home);
     }
 
     [Fact]

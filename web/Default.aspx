@@ -14,6 +14,7 @@
 <uc1:Header ID="Header1" runat="server" />
 <uc1:LoginUC ID="LoginUC1" runat="server" />
 <uc1:Searcher ID="Searcher1" runat="server" />
+<div id="ads"><%= AD.Show("首页", "A1") %> <%= AD.Show("首页", "A2") %> <%= AD.Show("首页", "A3") %></div>
 <div id="sections">
 <a href="RentList.aspx">出租房</a> | <a href="SellList.aspx">二手房</a> | <a href="QiuZu.aspx">求租信息</a> | <a href="BuyList.aspx">求购信息</a> |
 <a href="GZHouses.aspx">新楼盘</a> | <a href="Agent.aspx">经纪人网店</a> | <a href="AskCenter.aspx">专家答疑</a> | <a href="bbs/Default.aspx">房产论坛</a> |

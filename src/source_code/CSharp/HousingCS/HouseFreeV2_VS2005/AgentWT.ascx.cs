@@ -15,7 +15,8 @@ public partial class AgentWT : System.Web.UI.UserControl
     {
         try
         {
-
+            DoSubmint(long.Parse(Request.QueryString["UserID"].ToString()), tbname.Text.Trim(), tbtel.Text.Trim(), tbmail.Text.Trim(), tbregions.Text.Trim(), tbprice.Text.Trim(),
+                Common.FilterDanger(tbcontent.Text.Trim().Replace(" ", "&nbsp").Replace("\n", "<br>")), System.DateTime.Now, false);
         }
         catch
         {
@@ -27,7 +28,10 @@ public partial class AgentWT : System.Web.UI.UserControl
     {
         try
         {
-
+            if (WeiTouProvider.Add(uid, name, tel, email, regions, price, content, adate, isread))
+                Response.Redirect("tips.aspx?flag=addwtsucc");
+            else
+                Response.Redirect("tips.aspx?flag=addwtfail");
         }
         catch
         {
