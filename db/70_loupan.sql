@@ -121,10 +121,6 @@ END;;
 
 CREATE OR REPLACE PROCEDURE LouPan_Delete(p_lpid BIGINT)
 BEGIN
-  DELETE FROM LouPan_Pic WHERE LPID = p_lpid;
-  DELETE FROM LouPan_HuXing WHERE LPID = p_lpid;
-  DELETE FROM LouPan_Comm WHERE LPID = p_lpid;
-  DELETE FROM LouPan_TG WHERE LPID = p_lpid;
   DELETE FROM LouPan WHERE LPID = p_lpid;
 END;;
 

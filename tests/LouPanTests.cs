@@ -156,6 +156,7 @@ public class LouPanTests
         string list = await a.Get("/fenvanex/LouPans_Comm.aspx");
         Assert.Contains(name, list);
         await a.Post(InputInRow(list, text, "input[value=删除]"));
+        Assert.Contains("删除成功", a.Html);
         Assert.DoesNotContain(text, await v.Get("/ShowHouse.aspx?HouseID=" + id));
         await Delete(a, name);
     }
@@ -190,6 +191,7 @@ public class LouPanTests
 
         await a.Get("/fenvanex/LPTG.aspx");
         await a.Post(InputInRow(a.Html, who, "input[value=删除]"));
+        Assert.Contains("删除成功", a.Html);
         Assert.DoesNotContain(who, await a.Get("/fenvanex/LPTG.aspx"));
         Assert.DoesNotContain(name, await b.Get("/MyTGLP.aspx"));
         await Delete(a, name);
@@ -219,6 +221,7 @@ public class LouPanTests
             Assert.Contains("更新成功", a.Html);
             Assert.Contains("uploads/loupan/x_s.jpg", await a.Get("/fenvanex/" + list + ".aspx"));
             await a.Post(InputInRow(a.Html, name, "input[value=删除]"));
+            Assert.Contains("删除成功", a.Html);
             Assert.DoesNotContain(name, await a.Get("/fenvanex/" + list + ".aspx"));
         }
         Assert.DoesNotContain("uploads/loupan/x_s.jpg", await new Browser().Get("/ShowHouse.aspx?HouseID=" + id));

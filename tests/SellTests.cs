@@ -28,16 +28,15 @@ public class SellTests
         ["rbzhuangxiu"] = "精装修", ["rbavai"] = "30", ["FreeTextBox1"] = "满五唯一，随时看房",
     };
 
-    /// <summary>The six photo inputs of the posting forms. The pages read every file input, and Browser can't post an
-    /// empty one as a browser does, so each gets the photo.</summary>
-    private static Dictionary<string, (string, byte[])> Photos() =>
-        Enumerable.Range(1, 6).ToDictionary(i => "File" + i, i => ("house" + i + ".bmp", Photo()));
+    /// <summary>The files of the posting form (multipart, as the form's enctype says): a photo in the first field, or none.</summary>
+    private static Dictionary<string, (string, byte[])> Files(bool photo) =>
+        photo ? new() { ["File1"] = ("house.bmp", Photo()) } : new();
 
     /// <summary>Posts a sale at /AddSell.aspx as the logged-in member and returns its SellID (found in the member's list).</summary>
     private static async Task<string> PostSale(Browser b, string title)
     {
         await b.Get("/AddSell.aspx");
-        await b.Post("btnOK", Form(title, Browser.Unique("q")), Photos());
+        await b.Post("btnOK", Form(title, Browser.Unique("q")), Files(false));
         Assert.Contains("flag=pssu", b.Url.Query);
         return SellIdIn(await b.Get("/MySells.aspx"), title);
     }
@@ -83,7 +82,7 @@ public class SellTests
         string region = doc.QuerySelector("select[name=ddlRegion] option").GetAttribute("value");
         string area = doc.QuerySelector("select[name=ddlArea] option").GetAttribute("value");
         string title = Browser.Unique("江景三房"), quarter = Browser.Unique("花城");
-        await b.Post("btnOK", Form(title, quarter), Photos());
+        await b.Post("btnOK", Form(title, quarter), Files(true));
         Assert.Contains("flag=pssu", b.Url.Query);
 
         var v = new Browser();
@@ -134,7 +133,7 @@ public class SellTests
         string title = Browser.Unique("免登记两房");
         var f = Form(title, Browser.Unique("q"));
         f["tbuname"] = "王五"; f["tbtel"] = "020-11112222"; f["tbmobile"] = "13700000000"; f["tbemail"] = "w@example.com";
-        await b.Post("btnOK", f, Photos());
+        await b.Post("btnOK", f, Files(false));
         Assert.Contains("flag=pssu_anon", b.Url.Query);
         string id = SellIdIn(await b.Get("/SellList.aspx"), title);
         Assert.Contains("王五", await b.Get("/ShowSell.aspx?SellID=" + id));
@@ -239,7 +238,7 @@ public class SellTests
         await Accounts.RegisterPerson(b);
         await b.Get("/AddSell.aspx");
         var f = Form("", Browser.Unique("q"));
-        await b.Post("btnOK", f, Photos());
+        await b.Post("btnOK", f, Files(false));
         Assert.EndsWith("/AddSell.aspx", b.Url.AbsolutePath);
         Assert.Contains("请填写标题", b.Html);
         Assert.DoesNotContain(f["tbquartername"], await b.Get("/MySells.aspx"));

@@ -127,9 +127,10 @@ public class ShopsTests
         Assert.Contains(rent, await v.Get("/ShopRent.aspx?UserID=" + uid));
         Assert.Contains(sale, await v.Get("/ShopSell.aspx?UserID=" + uid));
 
-        // sales are limited site-wide: delete it again
-        string mine = await b.Get("/MySells.aspx");
-        await b.Post(InputInRow(mine, sale, "input[value=删除]"));
+        // sales are limited site-wide: the admin deletes it again (agents can't)
+        var a = await Admin();
+        string list = await a.Get("/fenvanex/SellInfo.aspx?action=all");
+        await a.Post(InputInRow(list, sale, "input[value=删除]"));
         Assert.DoesNotContain(sale, await v.Get("/ShopSell.aspx?UserID=" + uid));
     }
 
