@@ -329,7 +329,7 @@ public partial class AddHouse_Pic : System.Web.UI.Page
         string month = currtime.Month.ToString();
         string pragm = DateTime.Now.ToString("yyyyMMddHHmmss");
         string pragmdb = DateTime.Now.ToString("yyyyMMddHHmmss");
-        string hxp = "/huxing";
+        string hxp = @"\huxing";
         string hxdbp = "/huxing";
         
         string[] s;
@@ -401,19 +401,19 @@ public partial class AddHouse_Pic : System.Web.UI.Page
                 string fileName = File1.Value.Substring(intAfterPos + 1);
                 int intBeginLenth = fileName.LastIndexOf('.');
                 string extendName = fileName.Substring(intBeginLenth + 1);
-                string serverPicPath = Server.MapPath(".") + "/images/water/water.png";
+                string serverPicPath = Server.MapPath(".") + "\\images\\water\\water.png";
                 if (extendName.ToLower() == "jpg" || extendName.ToLower() == "gif" || extendName.ToLower() == "png" || extendName.ToLower() == "bmp")
                 {
                     int picSize = File1.PostedFile.ContentLength;
                     string _largepic = prePath + "_." + extendName.ToLower();
                     string _smallpic = prePath + ".jpg";
-                    string hxmulu = "uploads/loupan" + hxdirpath;
+                    string hxmulu = @"uploads\loupan" + hxdirpath;
                     #region 创建 -》 相应的存储文件夹
                     if (!System.IO.Directory.Exists(Server.MapPath(".") + "\\" + hxmulu))
                     {
                         System.IO.Directory.CreateDirectory(Server.MapPath(".") + "\\" + hxmulu);
                     }
-                    string year_path = Server.MapPath(".") + "/" + hxmulu + "/" + year + "/" + month + "/";
+                    string year_path = Server.MapPath(".") + "\\" + hxmulu + "\\" + year + "\\" + month + "\\";
                     System.IO.Directory.CreateDirectory(year_path);
                     #endregion
 

@@ -373,25 +373,25 @@ public partial class AddSell_Anon : System.Web.UI.Page
                 string fjname = File1.Value.Substring((j + 1));
                 int j2 = fjname.LastIndexOf(".");
                 string fname = fjname.Substring((j2 + 1));
-                string watername = Server.MapPath(".") + "/images/water/water.png";
+                string watername = Server.MapPath(".") + "\\images\\water\\water.png";
                 if (fname.ToLower() == "jpg" || fname.ToLower() == "gif" || fname.ToLower() == "png" || fname.ToLower() == "bmp")
                 {
 
                     int clen = File1.PostedFile.ContentLength;
                     string oldfilename = prePath + "_." + fname.ToLower();
                     string oldname2 = prePath + ".jpg";
-                    string spath = "uploads/sell";
+                    string spath = "uploads\\sell";
 
 
                     //先创建物理目录
-                    if (!Directory.Exists(Server.MapPath(".") + "/" + spath))
+                    if (!Directory.Exists(Server.MapPath(".") + "\\" + spath))
                     {
-                        Directory.CreateDirectory(Server.MapPath(".") + "/" + spath);
+                        Directory.CreateDirectory(Server.MapPath(".") + "\\" + spath);
                     }
 
 
-                    string dpath = Server.MapPath(".") + "/" + spath +
-                       "/" + year + "/" + month + "/";
+                    string dpath = Server.MapPath(".") + "\\" + spath +
+                       "\\" + year + "\\" + month + "\\";
 
                     //创建年月目录
                     Directory.CreateDirectory(dpath);
@@ -427,8 +427,8 @@ public partial class AddSell_Anon : System.Web.UI.Page
                         File1.PostedFile.InputStream.Close();
                         File.Delete(saveName + ".jpg");//删除临时文件
 
-                        string strpath = "uploads/sell" + "/" + year + "/" + month + "/" + oldfilename2;//小图 
-                        string sdbpath = "uploads/sell" + "/" + year + "/" + month + "/" + dbPrePath + ".jpg";//大图
+                        string strpath = "uploads\\sell" + "/" + year + "/" + month + "/" + oldfilename2;//小图 
+                        string sdbpath = "uploads\\sell" + "/" + year + "/" + month + "/" + dbPrePath + ".jpg";//大图
 
                         strpic[1] = strpath;
                         strpic[0] = sdbpath;

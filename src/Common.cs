@@ -617,19 +617,19 @@ public class Common
     {
         try 
         {
-            System.Drawing.Image image = System.Drawing.Image.FromFile(Path);
-            System.Drawing.Image copyImage = System.Drawing.Image.FromFile(Path_sypf);
+            System.Drawing.Image image = System.Drawing.Image.FromFile(Path.Replace(@"\", "/"));
+            System.Drawing.Image copyImage = System.Drawing.Image.FromFile(Path_sypf.Replace(@"\", "/"));
             Graphics g = Graphics.FromImage(image);
             g.DrawImage(copyImage, new Rectangle(image.Width - copyImage.Width, image.Height - copyImage.Height, copyImage.Width, copyImage.Height), 0, 0, copyImage.Width, copyImage.Height, GraphicsUnit.Pixel);
             g.Dispose();
-            image.Save(Path_syp);
+            image.Save(Path_syp.Replace(@"\", "/"));
             image.Dispose();
         }
         catch { }
     }
     public static void MakeThumbnail(string originalImagePath, string thumbnailPath, int width, int height, string mode)
     {
-        System.Drawing.Image originalImage = System.Drawing.Image.FromFile(originalImagePath);
+        System.Drawing.Image originalImage = System.Drawing.Image.FromFile(originalImagePath.Replace(@"\", "/"));
 
         int towidth = width;
         int toheight = height;
@@ -691,7 +691,7 @@ public class Common
         try
         {
             //以jpg格式保存缩略图 
-            bitmap.Save(thumbnailPath, System.Drawing.Imaging.ImageFormat.Jpeg);
+            bitmap.Save(thumbnailPath.Replace(@"\", "/"), System.Drawing.Imaging.ImageFormat.Jpeg);
         }
         catch (System.Exception e)
         {
@@ -710,7 +710,7 @@ public class Common
         try
         {
             SrcImage = System.Drawing.Image.FromStream(fs);
-            SrcImage.Save(NewFilename, DesiredFormat);
+            SrcImage.Save(NewFilename.Replace(@"\", "/"), DesiredFormat);
         }
         catch
         {

@@ -116,9 +116,9 @@ public class SellTests
         Assert.Contains(title, page);
         Assert.Contains("随时看房", page);
         Assert.Contains("张三", page);
-        var thumb = Regex.Match(page, "src=(uploads/sell/[^ >]+_s\\.jpg)");
+        var thumb = Regex.Match(page, "src=(uploads[\\\\/]sell/[^ >]+_s\\.jpg)");
         Assert.True(thumb.Success, "no thumbnail on the page");
-        await v.Get("/" + thumb.Groups[1].Value);
+        await v.Get("/" + thumb.Groups[1].Value.Replace('\\', '/'));
         Assert.Equal(System.Net.HttpStatusCode.OK, v.Status);
 
         await AdminDeletes(title);

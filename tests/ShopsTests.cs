@@ -101,6 +101,16 @@ public class ShopsTests
         new HtmlParser().ParseDocument(await admin.Get("/fenvanex/User_View.aspx?UserID=" + uid))
             .QuerySelector("input[name=tbagentscore]").GetAttribute("value");
 
+    /// <summary>The admin finds the agent's shop by account at /fenvanex/AgentShops.aspx; returns its ShopID.</summary>
+    private static async Task<string> ShopIdOf(Browser admin, string acc)
+    {
+        await admin.Get("/fenvanex/AgentShops.aspx");
+        await admin.Post("Button2", new() { ["TextBox1"] = acc });
+        string sid = Regex.Match(admin.Html, "Shop_View\\.aspx\\?ShopID=(\\d+)").Groups[1].Value;
+        Assert.NotEqual("", sid);
+        return sid;
+    }
+
     [Fact]
     public async Task AgentShopIsInDirectoryByKeywordAndRegionAndShowsItsListings()
     {
@@ -233,7 +243,7 @@ public class ShopsTests
     public async Task AgentFeaturesShopForPoints()
     {
         var b = new Browser();
-        var (_, uid) = await Agent(b);
+        var (acc, uid) = await Agent(b);
         await b.Get("/Users_RecomMyShop.aspx");
         Assert.Contains("积分", b.Html);
         Assert.Contains("disabled", b.Html);   // 0 points: the button is off
@@ -245,6 +255,11 @@ public class ShopsTests
         Assert.Contains("推荐成功", b.Html);
         Assert.Equal("10", await Score(a, uid));
         Assert.Contains("到期", await b.Get("/Users_RecomMyShop.aspx"));
+
+        // the home page's places are limited (PaySettings.RecomAgentCounts): the admin takes it off again
+        await a.Get("/fenvanex/Shop_View.aspx?ShopID=" + await ShopIdOf(a, acc));
+        await a.Post("btnAdd", new() { ["cbisrecom"] = null });
+        Assert.Contains("成功", a.Html);
     }
 
     [Fact]
@@ -259,10 +274,7 @@ public class ShopsTests
         var a = await Admin();
 
         // edit the shop
-        await a.Get("/fenvanex/AgentShops.aspx");
-        await a.Post("Button2", new() { ["TextBox1"] = acc });
-        string sid = Regex.Match(a.Html, "Shop_View\\.aspx\\?ShopID=(\\d+)").Groups[1].Value;
-        await a.Get("/fenvanex/Shop_View.aspx?ShopID=" + sid);
+        await a.Get("/fenvanex/Shop_View.aspx?ShopID=" + await ShopIdOf(a, acc));
         string company = Browser.Unique("管理改");
         await a.Post("btnAdd", new() { ["tbcompany"] = company, ["cbisrecom"] = "on", ["tbisrecomenddate"] = "2099-01-01" });
         Assert.Contains("成功", a.Html);

@@ -6,6 +6,7 @@
 <%@ Register Src="~/UserControl/FriendLinks.ascx" TagName="FriendLinks" TagPrefix="uc1" %>
 <%@ Register Src="~/UserControl/NewestBBSPost.ascx" TagName="NewestBBSPost" TagPrefix="uc1" %>
 <%@ Register Src="~/UserControl/Sell_Selled.ascx" TagName="Sell_Selled" TagPrefix="uc1" %>
+<%@ Register Src="~/UserControl/Shops_Deal.ascx" TagName="Shops_Deal" TagPrefix="uc1" %>
 <!DOCTYPE html>
 <html>
 <head><meta charset="utf-8" /><title>首页</title></head>
@@ -23,6 +24,7 @@
 </div>
 <uc1:NewestBBSPost ID="NewestBBSPost1" runat="server" />
 <uc1:Sell_Selled ID="Sell_Selled1" runat="server" />
+<uc1:Shops_Deal ID="Shops_Deal1" runat="server" />
 <uc1:FriendLinks ID="FriendLinks1" runat="server" />
 <uc1:Footer ID="Footer1" runat="server" />
 </form>

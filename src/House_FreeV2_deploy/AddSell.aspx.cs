@@ -478,19 +478,19 @@ public partial class AddSell : System.Web.UI.Page
                 string FileNameNow = File1.Value.Substring(Karakterid + 1);
                 int Karakterid2 = FileNameNow.LastIndexOf(".");
                 string strType = FileNameNow.Substring(Karakterid2 + 1);
-                string strWaterPath = Server.MapPath(".") + "/images/water/water.png";
+                string strWaterPath = Server.MapPath(".") + "\\images\\water\\water.png";
                 if (strType.ToLower() == "jpg" || strType.ToLower() == "gif" || strType.ToLower() == "png" || strType.ToLower() == "bmp")////检查文件名后缀格式
                 {
                     int intFileSize = File1.PostedFile.ContentLength;
                     string bigImageName = prePath + "_" + "." + strType.ToLower();//原始文件名
                     string homeImageName = prePath + ".jpg";//水印文件名
-                    string uploadDir = "uploads/sell";//上载目录
+                    string uploadDir = "uploads\\sell";//上载目录
                     //web根目录
-                    if (!System.IO.Directory.Exists(Server.MapPath(".") + "/" + uploadDir))
+                    if (!System.IO.Directory.Exists(Server.MapPath(".") + "\\" + uploadDir))
                     {
-                        System.IO.Directory.CreateDirectory(Server.MapPath(".") + "/" + uploadDir);
+                        System.IO.Directory.CreateDirectory(Server.MapPath(".") + "\\" + uploadDir);
                     }
-                    string uploadDir2 = Server.MapPath(".") + "/" + uploadDir + "/" + year + "/" + month + "/";
+                    string uploadDir2 = Server.MapPath(".") + "\\" + uploadDir + "\\" + year + "\\" + month + "\\";
                     System.IO.Directory.CreateDirectory(uploadDir2);
 
                     string fullPath = File1.PostedFile.FileName;
@@ -518,7 +518,7 @@ public partial class AddSell : System.Web.UI.Page
                         System.IO.File.Delete(homeImagePathName + ".jpg");
 
                         //相对路径
-                        string imageRelationPath = "uploads/sell";
+                        string imageRelationPath = "uploads\\sell";
                         string thumbRelationPath = imageRelationPath + "/" + year + "/" + month + "/" + thumbImageName;
                         string bigImageRelationPath = imageRelationPath + "/" + year + "/" + month + "/" + dbPrePath +
                                                       ".jpg";

@@ -319,7 +319,7 @@ public partial class AddRent_Anon : System.Web.UI.Page
                 int indexOfDot = fileName.LastIndexOf(".");
                 string fe1 = fileName.Substring(indexOfDot + 1);  //取文件名扩展名
                 //增加加水印
-                string watermarkPath = Server.MapPath(".") + "/images/water/water.png"; ;
+                string watermarkPath = Server.MapPath(".") + @"\images\water\water.png"; ;
 
                 if (fe1.ToLower() == "jpg" || fe1.ToLower() == "gif" || fe1.ToLower() == "png" || fe1.ToLower() == "bmp")
                 {
@@ -327,13 +327,13 @@ public partial class AddRent_Anon : System.Web.UI.Page
 
                     string bigname = prePath + "_." + fe1.ToLower();//保存到服务器上的文件名(如果源文件不是jpg格式的文件,会保存为原始格式)
                     string bigname2 = prePath + ".jpg";//保存到服务器上的文件名
-                    string pathToSave = "uploads/rent";//保存路径
+                    string pathToSave = "uploads\\rent";//保存路径
                     /*如果不存在相应的目录，则创建目录*/
-                    if (!Directory.Exists(Server.MapPath(".") + "/" + pathToSave))
+                    if (!Directory.Exists(Server.MapPath(".") + "\\" + pathToSave))
                     {
-                        Directory.CreateDirectory(Server.MapPath(".") + "/" + pathToSave);
+                        Directory.CreateDirectory(Server.MapPath(".") + "\\" + pathToSave);
                     }
-                    string tempPath = Server.MapPath(".") + "/" + pathToSave + "/" + year + "/" + month + "/";
+                    string tempPath = Server.MapPath(".") + "\\" + pathToSave + "\\" + year + "\\" + month + "\\";
                     Directory.CreateDirectory(tempPath);//即使文件夹存在也不会出错
                     //从完整的路径+文件名中截取文件名
                     string temp = File1.PostedFile.FileName;

@@ -578,19 +578,19 @@ public class AddRent : System.Web.UI.Page
                 int ii = serverfilename.LastIndexOf(".");
                 string getextname = serverfilename.Substring(ii + 1);
                 //加水印
-                string AddWaterPath = Server.MapPath(".") + "/images/water/water.png";
+                string AddWaterPath = Server.MapPath(".") + "\\images\\water\\water.png";
                 if (getextname.ToLower() == "jpg" || getextname.ToLower() == "gif" || getextname.ToLower() == "png" || getextname.ToLower() == "bmp")
                 {
                     int length = File1.PostedFile.ContentLength;
                     string picnameB = prePath + "_." + getextname.ToLower();
                     string picnameBjpg = prePath + ".jpg";
-                    string UploadPath = "uploads/rent";
-                    if (!System.IO.Directory.Exists(Server.MapPath(".") + "/" + UploadPath))
+                    string UploadPath = "uploads\\rent";
+                    if (!System.IO.Directory.Exists(Server.MapPath(".") + "\\" + UploadPath))
                     {
-                        System.IO.Directory.CreateDirectory(Server.MapPath(".") + "/" + UploadPath);
+                        System.IO.Directory.CreateDirectory(Server.MapPath(".") + "\\" + UploadPath);
                     }
 
-                    string folderName = Server.MapPath(".") + "/" + UploadPath + "/" + year + "/" + month + "/";
+                    string folderName = Server.MapPath(".") + "\\" + UploadPath + "\\" + year + "\\" + month + "\\";
                     System.IO.Directory.CreateDirectory(folderName);
 
                     string PhysicalPath = File1.PostedFile.FileName;
