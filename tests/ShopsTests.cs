@@ -174,10 +174,6 @@ public class ShopsTests
         await Commission(uid, name);
         string id = await WTIdOf(b, name);
 
-        // no points: refused
-        await b.Get("/showshopwt.aspx?WTID=" + id);
-        Assert.Contains("flag=noscoreofviewwt", b.Url.Query);
-
         // 25 points: reading costs 20 (PaySettings.RecomAgentScores), a second reading nothing
         var a = await Admin();
         await SetScore(a, uid, "25");
@@ -194,6 +190,13 @@ public class ShopsTests
         await Commission(uid, other);
         await b.Get("/showshopwt.aspx?WTID=" + await WTIdOf(b, other));
         Assert.Contains("flag=noengscoreofviewwt", b.Url.Query);
+
+        // no points: refused
+        await SetScore(a, uid, "0");
+        string third = Browser.Unique("e").Substring(0, 8);
+        await Commission(uid, third);
+        await b.Get("/showshopwt.aspx?WTID=" + await WTIdOf(b, third));
+        Assert.Contains("flag=noscoreofviewwt", b.Url.Query);
     }
 
     [Fact]
