@@ -80,7 +80,7 @@ nginx -c "$RUN/nginx/nginx.conf" -p "$RUN/nginx"
 for i in $(seq 120); do curl -sf -o /dev/null "http://127.0.0.1:$HTTP_PORT/Register.aspx" && break; sleep 1; done
 
 if [ "$MODE" = test ]; then
-  SITE_URL="http://127.0.0.1:$HTTP_PORT" MAIL_DIR="$RUN/mail" dotnet test tests/House.Tests.csproj -nologo
+  SITE_URL="http://127.0.0.1:$HTTP_PORT" MAIL_DIR="$RUN/mail" WEB_DIR="$ROOT/web" dotnet test tests/House.Tests.csproj -nologo
 else
   echo "The site runs at http://127.0.0.1:$HTTP_PORT/ (Ctrl-C stops it)"
   wait

@@ -5,7 +5,7 @@ namespace House.Tests;
 
 public class LouPanTests
 {
-    private static async Task<Browser> Admin()
+    internal static async Task<Browser> Admin()
     {
         var a = new Browser();
         await Accounts.LoginAdmin(a);
@@ -34,7 +34,7 @@ public class LouPanTests
     };
 
     /// <summary>The admin adds a development at /fenvanex/AddLouPan.aspx (one photo, one floor plan) and returns its LPID.</summary>
-    private static async Task<string> AdminAdds(Browser a, string name, string kfs = "测试地产")
+    internal static async Task<string> AdminAdds(Browser a, string name, string kfs = "测试地产")
     {
         await a.Get("/fenvanex/AddLouPan.aspx");
         await a.Post("btnaddhouse", Form(name, kfs));
@@ -44,7 +44,7 @@ public class LouPanTests
         return IdIn(await a.Get("/fenvanex/LouPans.aspx"), "LouPan_View\\.aspx\\?LPID=", name);
     }
 
-    private static async Task Delete(Browser a, string name)
+    internal static async Task Delete(Browser a, string name)
     {
         string list = await a.Get("/fenvanex/LouPans.aspx");
         await a.Post(InputInRow(list, name, "input[value=删除]"));

@@ -30,7 +30,7 @@ public class RentTests
     };
 
     /// <summary>Posts a rental at /AddRent.aspx as the logged-in member and returns its RentID (found in the member's list).</summary>
-    private static async Task<string> PostRental(Browser b, string title)
+    internal static async Task<string> PostRental(Browser b, string title)
     {
         await b.Get("/AddRent.aspx");
         await b.Post("btnOK", Form(title, Browser.Unique("q")), Photos());
