@@ -47,6 +47,18 @@ public static class Accounts
         return bmp;
     }
 
+    /// <summary>The six photo fields of the posting forms, each with the photo.</summary>
+    public static Dictionary<string, (string, byte[])> Photos() =>
+        Enumerable.Range(1, 6).ToDictionary(i => "File" + i, i => ("room" + i + ".bmp", Photo()));
+
+    /// <summary>A browser in which the seeded admin is logged in.</summary>
+    public static async Task<Browser> Admin()
+    {
+        var a = new Browser();
+        await LoginAdmin(a);
+        return a;
+    }
+
     /// <summary>Logs the seeded admin in at /fenvanex/login.aspx.</summary>
     public static async Task LoginAdmin(Browser b)
     {

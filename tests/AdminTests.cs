@@ -8,10 +8,6 @@ public class AdminTests
     private static bool HasAdminCookie(Browser b) =>
         b.Cookies.GetCookies(new Uri(Browser.Site)).Any(c => c.Name == "AdminLogin" && c.Value != "");
 
-    /// <summary>The grid row (tr) of the page that holds the text.</summary>
-    private static AngleSharp.Dom.IElement Row(string html, string text) =>
-        new HtmlParser().ParseDocument(html).QuerySelectorAll("tr").Last(r => r.TextContent.Contains(text));
-
     [Fact]
     public async Task AdminLogsInWithSeededAccount()
     {
@@ -74,7 +70,7 @@ public class AdminTests
         await b.Get("/fenvanex/Region.aspx");
         string html = await b.Post("Button1", new() { ["TextBox1"] = region });
         Assert.Contains("添加成功", html);
-        string gid = Regex.Match(Row(html, region).InnerHtml, @"Region_Area\.aspx\?gid=(\d+)").Groups[1].Value;
+        string gid = Regex.Match(Browser.RowWith(html, region).InnerHtml, @"Region_Area\.aspx\?gid=(\d+)").Groups[1].Value;
 
         string area = Browser.Unique("圈");
         await b.Get("/fenvanex/Region_Area.aspx?gid=" + gid);
@@ -84,7 +80,7 @@ public class AdminTests
 
         // a region that still has areas is not deleted
         html = await b.Get("/fenvanex/Region.aspx");
-        string target = Regex.Match(Row(html, region).QuerySelector("a").GetAttribute("href"), @"__doPostBack\('([^']+)'").Groups[1].Value;
+        string target = Regex.Match(Browser.RowWith(html, region).QuerySelector("a").GetAttribute("href"), @"__doPostBack\('([^']+)'").Groups[1].Value;
         html = await b.Post(null, eventTarget: target);
         Assert.Contains("此分类下有子分类", html);
         Assert.Contains(region, html);
@@ -100,10 +96,9 @@ public class AdminTests
         Assert.Contains("您的申请已提交", html);
         Assert.DoesNotContain(name, html);
 
-        var admin = new Browser();
-        await Accounts.LoginAdmin(admin);
+        var admin = await Accounts.Admin();
         html = await admin.Get("/fenvanex/Links.aspx?action=noaudited");
-        string box = Row(html, name).QuerySelectorAll("input[type=checkbox]").Last().GetAttribute("name");
+        string box = Browser.RowWith(html, name).QuerySelectorAll("input[type=checkbox]").Last().GetAttribute("name");
         html = await admin.Post("Button2", new() { [box] = "on" });
         Assert.DoesNotContain(name, html);
 
@@ -119,8 +114,7 @@ public class AdminTests
         await visitor.Post("btnAddlink", new() { ["tbmail"] = "fb@example.com", ["tbcontent"] = text });
         Assert.Contains("Tips.aspx", visitor.Url.PathAndQuery);
 
-        var admin = new Browser();
-        await Accounts.LoginAdmin(admin);
+        var admin = await Accounts.Admin();
         Assert.Contains(text, await admin.Get("/fenvanex/Feedback.aspx"));
     }
 }

@@ -47,8 +47,7 @@ public class BbsTests
     [Fact]
     public async Task AdminMakesBoardAndSubBoard()
     {
-        var admin = new Browser();
-        await Accounts.LoginAdmin(admin);
+        var admin = await Accounts.Admin();
         var (cid, sid, cname, sname) = await MakeBoard(admin);
 
         var v = new Browser();
@@ -63,8 +62,7 @@ public class BbsTests
     [Fact]
     public async Task MemberPostsThreadAndReplyThatShowOnBoardThreadAndHome()
     {
-        var admin = new Browser();
-        await Accounts.LoginAdmin(admin);
+        var admin = await Accounts.Admin();
         var (cid, sid, _, _) = await MakeBoard(admin);
         var m = new Browser();
         string acc = await Accounts.RegisterPerson(m);
@@ -96,8 +94,7 @@ public class BbsTests
     [Fact]
     public async Task MemberEditsOwnPostFromMyPosts()
     {
-        var admin = new Browser();
-        await Accounts.LoginAdmin(admin);
+        var admin = await Accounts.Admin();
         var (cid, sid, _, _) = await MakeBoard(admin);
         var m = new Browser();
         await Accounts.RegisterPerson(m);
@@ -117,8 +114,7 @@ public class BbsTests
     [Fact]
     public async Task AdminAuditsPinsAndDeletesThreadsHeldForAudit()
     {
-        var admin = new Browser();
-        await Accounts.LoginAdmin(admin);
+        var admin = await Accounts.Admin();
         var (cid, sid, _, _) = await MakeBoard(admin);
         var m = new Browser();
         await Accounts.RegisterPerson(m);
@@ -156,8 +152,7 @@ public class BbsTests
     [Fact]
     public async Task AdminModeratesReplies()
     {
-        var admin = new Browser();
-        await Accounts.LoginAdmin(admin);
+        var admin = await Accounts.Admin();
         var (cid, sid, _, _) = await MakeBoard(admin);
         var m = new Browser();
         await Accounts.RegisterPerson(m);
@@ -188,8 +183,7 @@ public class BbsTests
     [Fact]
     public async Task PostingNeedsLoginWhenTheSettingSaysSo()
     {
-        var admin = new Browser();
-        await Accounts.LoginAdmin(admin);
+        var admin = await Accounts.Admin();
         var (cid, sid, _, _) = await MakeBoard(admin);
         await Settings(admin, audit: false, login: true, closed: false);
         var v = new Browser();
@@ -201,8 +195,7 @@ public class BbsTests
     [Fact]
     public async Task ClosedForumSendsReadersToTheNotice()
     {
-        var admin = new Browser();
-        await Accounts.LoginAdmin(admin);
+        var admin = await Accounts.Admin();
         await Settings(admin, audit: false, login: true, closed: true);
         try
         {
@@ -217,8 +210,7 @@ public class BbsTests
     [Fact]
     public async Task ThreadWithoutTitleOrContentIsRefused()
     {
-        var admin = new Browser();
-        await Accounts.LoginAdmin(admin);
+        var admin = await Accounts.Admin();
         var (cid, sid, _, _) = await MakeBoard(admin);
         var m = new Browser();
         await Accounts.RegisterPerson(m);

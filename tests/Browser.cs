@@ -34,6 +34,14 @@ public class Browser
     /// <summary>A unique name for the data a test makes.</summary>
     public static string Unique(string prefix) => prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
 
+    /// <summary>The innermost table row of the page that shows the text (a grid's row).</summary>
+    public static AngleSharp.Dom.IElement RowWith(string html, string text) =>
+        new HtmlParser().ParseDocument(html).QuerySelectorAll("tr").Last(r => r.TextContent.Contains(text));
+
+    /// <summary>The name of an input in the grid row that shows the text, e.g. its delete button.</summary>
+    public static string InputInRow(string html, string text, string selector) =>
+        RowWith(html, text).QuerySelector(selector).GetAttribute("name");
+
     public void SetCookie(string name, string value) => Cookies.Add(new Uri(Site), new Cookie(name, value, "/"));
 
     public async Task<string> Get(string path)

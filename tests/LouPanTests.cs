@@ -5,21 +5,6 @@ namespace House.Tests;
 
 public class LouPanTests
 {
-    internal static async Task<Browser> Admin()
-    {
-        var a = new Browser();
-        await Accounts.LoginAdmin(a);
-        return a;
-    }
-
-    /// <summary>The name of an input in the grid row that shows the text.</summary>
-    private static string InputInRow(string html, string text, string selector)
-    {
-        var doc = new HtmlParser().ParseDocument(html);
-        var row = doc.QuerySelectorAll("tr").Last(r => r.TextContent.Contains(text));
-        return row.QuerySelector(selector).GetAttribute("name");
-    }
-
     private static string IdIn(string html, string pattern, string text)
     {
         var m = Regex.Match(html, pattern + "(\\d+)\"[^>]*>" + Regex.Escape(text) + "<");
@@ -47,7 +32,7 @@ public class LouPanTests
     internal static async Task Delete(Browser a, string name)
     {
         string list = await a.Get("/fenvanex/LouPans.aspx");
-        await a.Post(InputInRow(list, name, "input[value=删除]"));
+        await a.Post(Browser.InputInRow(list, name, "input[value=删除]"));
         Assert.Contains("删除成功", a.Html);
         Assert.DoesNotContain(name, await a.Get("/fenvanex/LouPans.aspx"));
     }
@@ -55,7 +40,7 @@ public class LouPanTests
     private static async Task Audit(Browser a, string name)
     {
         string list = await a.Get("/fenvanex/LouPans.aspx?action=noaudited");
-        await a.Post("Button2", new() { [InputInRow(list, name, "input[name$=CheckBox2]")] = "on" });
+        await a.Post("Button2", new() { [Browser.InputInRow(list, name, "input[name$=CheckBox2]")] = "on" });
     }
 
     [Fact]
@@ -74,7 +59,7 @@ public class LouPanTests
         });
         Assert.Contains("flag=ahpicsu", b.Url.Query);
 
-        var a = await Admin();
+        var a = await Accounts.Admin();
         string id = IdIn(await a.Get("/fenvanex/LouPans.aspx?action=noaudited"), "LouPan_View\\.aspx\\?LPID=", name);
         var v = new Browser();
         string page = await v.Get("/ShowHouse.aspx?HouseID=" + id);
@@ -94,7 +79,7 @@ public class LouPanTests
     [Fact]
     public async Task AuditedDevelopmentIsFoundByRegionAreaAndKeyword()
     {
-        var a = await Admin();
+        var a = await Accounts.Admin();
         string kfs = Browser.Unique("开发商");
         string name = Browser.Unique("审核楼盘");
         string form = await a.Get("/fenvanex/AddLouPan.aspx");
@@ -121,7 +106,7 @@ public class LouPanTests
     [Fact]
     public async Task NameCheckTellsWhetherTheDevelopmentExists()
     {
-        var a = await Admin();
+        var a = await Accounts.Admin();
         string name = Browser.Unique("重名楼盘");
         await AdminAdds(a, name);
 
@@ -142,7 +127,7 @@ public class LouPanTests
     [Fact]
     public async Task VisitorCommentsOnDevelopmentAndAdminDeletesTheComment()
     {
-        var a = await Admin();
+        var a = await Accounts.Admin();
         string name = Browser.Unique("评论楼盘");
         string id = await AdminAdds(a, name);
 
@@ -155,7 +140,7 @@ public class LouPanTests
 
         string list = await a.Get("/fenvanex/LouPans_Comm.aspx");
         Assert.Contains(name, list);
-        await a.Post(InputInRow(list, text, "input[value=删除]"));
+        await a.Post(Browser.InputInRow(list, text, "input[value=删除]"));
         Assert.Contains("删除成功", a.Html);
         Assert.DoesNotContain(text, await v.Get("/ShowHouse.aspx?HouseID=" + id));
         await Delete(a, name);
@@ -164,7 +149,7 @@ public class LouPanTests
     [Fact]
     public async Task MemberSignsUpForGroupBuyAndMemberAndAdminSeeTheSignUp()
     {
-        var a = await Admin();
+        var a = await Accounts.Admin();
         string name = Browser.Unique("团购楼盘");
         string id = await AdminAdds(a, name);
 
@@ -190,7 +175,7 @@ public class LouPanTests
         Assert.Equal("周末看房\n谢谢", view.QuerySelector("textarea[name=tbmsg]").TextContent.TrimStart('\r', '\n'));
 
         await a.Get("/fenvanex/LPTG.aspx");
-        await a.Post(InputInRow(a.Html, who, "input[value=删除]"));
+        await a.Post(Browser.InputInRow(a.Html, who, "input[value=删除]"));
         Assert.Contains("删除成功", a.Html);
         Assert.DoesNotContain(who, await a.Get("/fenvanex/LPTG.aspx"));
         Assert.DoesNotContain(name, await b.Get("/MyTGLP.aspx"));
@@ -200,7 +185,7 @@ public class LouPanTests
     [Fact]
     public async Task AdminEditsDevelopmentPicturesAndFloorPlansThenDeletesThem()
     {
-        var a = await Admin();
+        var a = await Accounts.Admin();
         string name = Browser.Unique("管理楼盘");
         string id = await AdminAdds(a, name);
 
@@ -214,13 +199,13 @@ public class LouPanTests
         foreach (var (list, view, key) in new[] { ("LouPanPic", "LouPanPic_View", "PicID"), ("LouPanHuXing", "LouPanHuXing_View", "HXID") })
         {
             string html = await a.Get("/fenvanex/" + list + ".aspx");
-            var row = new HtmlParser().ParseDocument(html).QuerySelectorAll("tr").Last(r => r.TextContent.Contains(name));
+            var row = Browser.RowWith(html, name);
             string pid = Regex.Match(row.InnerHtml, key + "=(\\d+)").Groups[1].Value;
             await a.Get("/fenvanex/" + view + ".aspx?" + key + "=" + pid);
             await a.Post("btnAdd", new() { ["tbspic"] = "uploads/loupan/x_s.jpg" });
             Assert.Contains("更新成功", a.Html);
             Assert.Contains("uploads/loupan/x_s.jpg", await a.Get("/fenvanex/" + list + ".aspx"));
-            await a.Post(InputInRow(a.Html, name, "input[value=删除]"));
+            await a.Post(Browser.InputInRow(a.Html, name, "input[value=删除]"));
             Assert.Contains("删除成功", a.Html);
             Assert.DoesNotContain(name, await a.Get("/fenvanex/" + list + ".aspx"));
         }

@@ -165,8 +165,7 @@ public class MembersTests
     public async Task AdminAuditsAndDeletesMember()
     {
         string acc = await Accounts.RegisterPerson(new Browser());
-        var a = new Browser();
-        await Accounts.LoginAdmin(a);
+        var a = await Accounts.Admin();
 
         // take the audit away in the member's view, then audit in the list
         string list = await a.Get("/fenvanex/SiteUsers.aspx?kw=" + acc);

@@ -49,8 +49,7 @@ public class NewsTests
     [Fact]
     public async Task AdminAddsArticleWithPictureAndItShowsInAskListByClassAndKeyword()
     {
-        var admin = new Browser();
-        await Accounts.LoginAdmin(admin);
+        var admin = await Accounts.Admin();
         string name = Browser.Unique("类");
         var (cid, sid) = await AddClasses(admin, name);
 
@@ -78,8 +77,7 @@ public class NewsTests
     [Fact]
     public async Task UnauditedArticleIsHiddenUntilTheAdminAuditsIt()
     {
-        var admin = new Browser();
-        await Accounts.LoginAdmin(admin);
+        var admin = await Accounts.Admin();
         string name = Browser.Unique("类");
         var (cid, sid) = await AddClasses(admin, name);
         var member = new Browser();
@@ -101,8 +99,7 @@ public class NewsTests
     [Fact]
     public async Task MemberAsksAnonymousAnswerMailsAskerAndMemberMarksItSolved()
     {
-        var admin = new Browser();
-        await Accounts.LoginAdmin(admin);
+        var admin = await Accounts.Admin();
         var (cid, sid) = await AddClasses(admin, Browser.Unique("类"));
         var member = new Browser();
         string acc = await Accounts.RegisterPerson(member);
@@ -135,8 +132,7 @@ public class NewsTests
     [Fact]
     public async Task AnswerByInlineLoginNeedsTheRightPassword()
     {
-        var admin = new Browser();
-        await Accounts.LoginAdmin(admin);
+        var admin = await Accounts.Admin();
         var (cid, sid) = await AddClasses(admin, Browser.Unique("类"));
         var member = new Browser();
         string acc = await Accounts.RegisterPerson(member);
@@ -162,8 +158,7 @@ public class NewsTests
         await visitor.Get("/AddAsk.aspx");
         Assert.Contains("userlogin.aspx", visitor.Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
 
-        var admin = new Browser();
-        await Accounts.LoginAdmin(admin);
+        var admin = await Accounts.Admin();
         var (cid, sid) = await AddClasses(admin, Browser.Unique("类"));
         var member = new Browser();
         await Accounts.RegisterPerson(member);
@@ -177,8 +172,7 @@ public class NewsTests
     [Fact]
     public async Task ClassWithSubClassesCannotBeDeleted()
     {
-        var admin = new Browser();
-        await Accounts.LoginAdmin(admin);
+        var admin = await Accounts.Admin();
         string name = Browser.Unique("类");
         var (cid, sid) = await AddClasses(admin, name);
         string html = await admin.Get("/fenvanex/NewsClass.aspx");
@@ -191,8 +185,7 @@ public class NewsTests
     [Fact]
     public async Task AdminAddsEditsAndDeletesAnAnnouncement()
     {
-        var admin = new Browser();
-        await Accounts.LoginAdmin(admin);
+        var admin = await Accounts.Admin();
         string title = Browser.Unique("公告");
         await admin.Get("/fenvanex/siteAffiches.aspx");
         string html = await admin.Post("btnok", new() { ["tbtitle"] = title, ["tbcontent"] = "内容" + title });
@@ -217,8 +210,7 @@ public class NewsTests
     [Fact]
     public async Task AdminListsAndDeletesAnswers()
     {
-        var admin = new Browser();
-        await Accounts.LoginAdmin(admin);
+        var admin = await Accounts.Admin();
         var (cid, sid) = await AddClasses(admin, Browser.Unique("类"));
         var member = new Browser();
         await Accounts.RegisterPerson(member);

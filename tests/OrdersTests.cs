@@ -17,10 +17,6 @@ public class OrdersTests
         return Regex.Match(b.Html, @"<font color=red>(\d+)</font>").Groups[1].Value;
     }
 
-    /// <summary>The table row of the page that holds the text.</summary>
-    private static string Row(string html, string text) =>
-        new HtmlParser().ParseDocument(html).QuerySelectorAll("tr").Last(r => r.TextContent.Contains(text)).OuterHtml;
-
     private static string Hidden(string html, string name) =>
         Regex.Match(html, "name='" + name + "' value=([^>]*)>").Groups[1].Value;
 
@@ -45,16 +41,15 @@ public class OrdersTests
         Assert.Contains("80 元", b.Html);   // the seeded three-month price
 
         string mine = await b.Get("/MyOrders.aspx?action=nopay");
-        Assert.Contains("未支付", Row(mine, points));
-        Assert.Contains("套餐 B", Row(mine, package));
+        Assert.Contains("未支付", Browser.RowWith(mine, points).OuterHtml);
+        Assert.Contains("套餐 B", Browser.RowWith(mine, package).OuterHtml);
         Assert.DoesNotContain(points, await b.Get("/MyOrders.aspx?action=pay"));
 
-        var a = new Browser();
-        await Accounts.LoginAdmin(a);
+        var a = await Accounts.Admin();
         await a.Get("/fenvanex/UserOrders.aspx");
         await a.Post("btnsearchuser", new() { ["tbacc"] = acc });
-        Assert.Contains("未支付", Row(a.Html, points));
-        Assert.Contains("未支付", Row(a.Html, package));
+        Assert.Contains("未支付", Browser.RowWith(a.Html, points).OuterHtml);
+        Assert.Contains("未支付", Browser.RowWith(a.Html, package).OuterHtml);
     }
 
     [Fact]
@@ -71,15 +66,14 @@ public class OrdersTests
         form["sign_type"] = "MD5";
         var resp = await new HttpClient().PostAsync(Browser.Site + "/Alipay_Notify.aspx", new FormUrlEncodedContent(form));
         Assert.Equal("success", (await resp.Content.ReadAsStringAsync()).Trim());
-        Assert.Contains("未支付", Row(await b.Get("/MyOrders.aspx"), num));
+        Assert.Contains("未支付", Browser.RowWith(await b.Get("/MyOrders.aspx"), num).OuterHtml);
 
-        var a = new Browser();
-        await Accounts.LoginAdmin(a);
+        var a = await Accounts.Admin();
         await a.Get("/fenvanex/Order_View.aspx?ON=" + num);
         Assert.Contains("value=\"" + num + "\"", a.Html);
         await a.Post("btnAdd", new() { ["cbisrecom"] = "on" });
         Assert.Contains("更新成功", a.Html);
-        Assert.Contains("已支付", Row(await b.Get("/MyOrders.aspx?action=pay"), num));
+        Assert.Contains("已支付", Browser.RowWith(await b.Get("/MyOrders.aspx?action=pay"), num).OuterHtml);
     }
 
     [Fact]
@@ -89,8 +83,7 @@ public class OrdersTests
         string acc = await Accounts.RegisterPerson(b);
         string num = await BuyPoints(b, "10");
         // the admin credits the member's points (the price of the position is 50)
-        var a = new Browser();
-        await Accounts.LoginAdmin(a);
+        var a = await Accounts.Admin();
         await a.Get("/fenvanex/Order_View.aspx?ON=" + num);
         string uid = Regex.Match(a.Html, @"User_View.aspx\?UserID=(\d+)").Groups[1].Value;
         await a.Get("/fenvanex/User_View.aspx?UserID=" + uid);
@@ -106,8 +99,8 @@ public class OrdersTests
         Assert.Contains("广告位已购买成功", b.Html);
         Assert.DoesNotContain(text, await b.Get("/"));
 
-        string id = Regex.Match(Row(await a.Get("/fenvanex/AD_View.aspx"), acc), @"ShowAD.aspx\?ID=(\d+)").Groups[1].Value;
-        Assert.Contains("未支付", Row(a.Html, acc));
+        string id = Regex.Match(Browser.RowWith(await a.Get("/fenvanex/AD_View.aspx"), acc).OuterHtml, @"ShowAD.aspx\?ID=(\d+)").Groups[1].Value;
+        Assert.Contains("未支付", Browser.RowWith(a.Html, acc).OuterHtml);
         await a.Get("/fenvanex/ShowAD.aspx?ID=" + id);
         await a.Post("Button1", new() { ["CheckBox1"] = "on" });
         Assert.Contains("checked", new HtmlParser().ParseDocument(a.Html).QuerySelector("#CheckBox1").OuterHtml);

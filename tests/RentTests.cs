@@ -5,22 +5,6 @@ namespace House.Tests;
 
 public class RentTests
 {
-    /// <summary>A small 24-bit BMP picture, as a member would upload.</summary>
-    private static byte[] Photo()
-    {
-        int w = 40, h = 30, row = w * 3, size = 54 + row * h;
-        var b = new byte[size];
-        b[0] = (byte)'B'; b[1] = (byte)'M'; BitConverter.GetBytes(size).CopyTo(b, 2); b[10] = 54;
-        b[14] = 40; BitConverter.GetBytes(w).CopyTo(b, 18); BitConverter.GetBytes(h).CopyTo(b, 22); b[26] = 1; b[28] = 24;
-        for (int i = 54; i < size; i += 3) { b[i] = 200; b[i + 1] = 120; b[i + 2] = 40; }
-        return b;
-    }
-
-    /// <summary>The six photo inputs of the posting forms. The pages read every file input, and Browser can't post an
-    /// empty one as a browser does, so each gets the photo.</summary>
-    private static Dictionary<string, (string, byte[])> Photos() =>
-        Enumerable.Range(1, 6).ToDictionary(i => "File" + i, i => ("room" + i + ".bmp", Photo()));
-
     private static Dictionary<string, string> Form(string title, string quarter) => new()
     {
         ["tbtitle"] = title, ["tbaddress"] = "天河路100号", ["rbrenttype"] = "整租", ["rbleixing"] = "小区住宅",
@@ -33,7 +17,7 @@ public class RentTests
     internal static async Task<string> PostRental(Browser b, string title)
     {
         await b.Get("/AddRent.aspx");
-        await b.Post("btnOK", Form(title, Browser.Unique("q")), Photos());
+        await b.Post("btnOK", Form(title, Browser.Unique("q")), Accounts.Photos());
         Assert.Contains("flag=prsu", b.Url.Query);
         return RentIdIn(await b.Get("/MyRents.aspx"), title);
     }
@@ -43,21 +27,6 @@ public class RentTests
         var m = Regex.Match(html, "showRent\\.aspx\\?RentID=(\\d+)\"[^>]*>" + Regex.Escape(title) + "<");
         Assert.True(m.Success, "listing " + title + " not found");
         return m.Groups[1].Value;
-    }
-
-    /// <summary>The name of an input in the grid row that shows the text.</summary>
-    private static string InputInRow(string html, string text, string selector)
-    {
-        var doc = new HtmlParser().ParseDocument(html);
-        var row = doc.QuerySelectorAll("tr").Last(r => r.TextContent.Contains(text));
-        return row.QuerySelector(selector).GetAttribute("name");
-    }
-
-    private static async Task<Browser> Admin()
-    {
-        var a = new Browser();
-        await Accounts.LoginAdmin(a);
-        return a;
     }
 
     [Fact]
@@ -70,7 +39,7 @@ public class RentTests
         string region = doc.QuerySelector("select[name=ddlRegion] option").GetAttribute("value");
         string area = doc.QuerySelector("select[name=ddlArea] option").GetAttribute("value");
         string title = Browser.Unique("阳光两房"), quarter = Browser.Unique("花园");
-        await b.Post("btnOK", Form(title, quarter), Photos());
+        await b.Post("btnOK", Form(title, quarter), Accounts.Photos());
         Assert.Contains("flag=prsu", b.Url.Query);
 
         var v = new Browser();
@@ -91,7 +60,7 @@ public class RentTests
         Assert.Contains("KeyWord=", v.Url.Query);
         Assert.Contains(title, v.Html);
         Assert.DoesNotContain("共0条", v.Html);
-        Assert.Contains(quarter, await (await Admin()).Get("/fenvanex/Rent_SearchRecord.aspx"));
+        Assert.Contains(quarter, await (await Accounts.Admin()).Get("/fenvanex/Rent_SearchRecord.aspx"));
 
         string id = RentIdIn(await v.Get("/RentList.aspx?KeyWord=" + Uri.EscapeDataString(quarter)), title);
         string page = await v.Get("/showRent.aspx?RentID=" + id);
@@ -111,7 +80,7 @@ public class RentTests
         string title = Browser.Unique("匿名单间");
         var f = Form(title, Browser.Unique("q"));
         f["tbuname"] = "王五"; f["tbtel"] = "020-11112222"; f["tbmobile"] = "13700000000"; f["tbemail"] = "w@example.com";
-        await b.Post("btnOK", f, Photos());
+        await b.Post("btnOK", f, Accounts.Photos());
         Assert.Contains("flag=prsu_anon", b.Url.Query);
         string id = RentIdIn(await b.Get("/RentList.aspx"), title);
         Assert.Contains("王五", await b.Get("/showRent.aspx?RentID=" + id));
@@ -134,10 +103,10 @@ public class RentTests
         Assert.Contains(text, await owner.Get("/MyRentComments.aspx"));
         Assert.Contains("1条评论", await owner.Get("/MyRents.aspx"));
 
-        var a = await Admin();
+        var a = await Accounts.Admin();
         string html = await a.Get("/fenvanex/RentComm.aspx");
         Assert.Contains(text, html);
-        await a.Post(InputInRow(html, text, "input[value=删除]"));
+        await a.Post(Browser.InputInRow(html, text, "input[value=删除]"));
         Assert.DoesNotContain(text, await v.Get("/showRent.aspx?RentID=" + id));
     }
 
@@ -151,17 +120,17 @@ public class RentTests
 
         // no points yet: refreshing is refused
         string mine = await b.Get("/MyRents.aspx");
-        await b.Post("Button1", new() { [InputInRow(mine, title, "input[type=checkbox]")] = "on" });
+        await b.Post("Button1", new() { [Browser.InputInRow(mine, title, "input[type=checkbox]")] = "on" });
         Assert.Contains("Users_ScoreTip.aspx", b.Url.AbsolutePath);
 
         // the admin gives the member 3 points; a refresh costs 1
-        var a = await Admin();
+        var a = await Accounts.Admin();
         string view = await a.Get("/fenvanex/Rent_View.aspx?RentID=" + id);
         string uid = Regex.Match(view, "User_View\\.aspx\\?UserID=(\\d+)").Groups[1].Value;
         await a.Get("/fenvanex/User_View.aspx?UserID=" + uid);
         await a.Post("btnAdd", new() { ["tbagentscore"] = "3" });
         mine = await b.Get("/MyRents.aspx");
-        await b.Post("Button1", new() { [InputInRow(mine, title, "input[type=checkbox]")] = "on" });
+        await b.Post("Button1", new() { [Browser.InputInRow(mine, title, "input[type=checkbox]")] = "on" });
         Assert.EndsWith("/MyRents.aspx", b.Url.AbsolutePath);
         var user = new HtmlParser().ParseDocument(await a.Get("/fenvanex/User_View.aspx?UserID=" + uid));
         Assert.Equal("2", user.QuerySelector("input[name=tbagentscore]").GetAttribute("value"));
@@ -171,7 +140,7 @@ public class RentTests
         Assert.Contains(title, b.Html);
         await b.Post("Button1");
         Assert.Contains("已成交", await b.Get("/MyRents.aspx"));
-        await b.Post(InputInRow(b.Html, title, "input[value=删除]"));
+        await b.Post(Browser.InputInRow(b.Html, title, "input[value=删除]"));
         Assert.DoesNotContain(title, await b.Get("/MyRents.aspx"));
         Assert.DoesNotContain(title, await b.Get("/RentList.aspx"));
     }
@@ -185,7 +154,7 @@ public class RentTests
         string id = await PostRental(b, title);
 
         // new listings are public at once (isauditedinfo=no); the admin edits it and withdraws the audit
-        var a = await Admin();
+        var a = await Accounts.Admin();
         await a.Get("/fenvanex/Rent_View.aspx?RentID=" + id);
         string edited = title + "改";
         await a.Post("btnAdd", new() { ["tbtitle"] = edited, ["cbisaudited"] = null });
@@ -197,11 +166,11 @@ public class RentTests
 
         string list = await a.Get("/fenvanex/RentInfo.aspx?action=noaudited");
         Assert.Contains(edited, list);
-        await a.Post("Button2", new() { [InputInRow(list, edited, "input[type=checkbox][name$=CheckBox2]")] = "on" });
+        await a.Post("Button2", new() { [Browser.InputInRow(list, edited, "input[type=checkbox][name$=CheckBox2]")] = "on" });
         Assert.Contains(edited, await v.Get("/RentList.aspx"));
 
         list = await a.Get("/fenvanex/RentInfo.aspx?action=all");
-        await a.Post(InputInRow(list, edited, "input[value=删除]"));
+        await a.Post(Browser.InputInRow(list, edited, "input[value=删除]"));
         Assert.DoesNotContain(edited, await a.Get("/fenvanex/RentInfo.aspx?action=all"));
         Assert.DoesNotContain(edited, await v.Get("/RentList.aspx"));
     }

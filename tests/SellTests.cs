@@ -9,17 +9,6 @@ namespace House.Tests;
 /// </summary>
 public class SellTests
 {
-    /// <summary>A small 24-bit BMP picture, as a member would upload.</summary>
-    private static byte[] Photo()
-    {
-        int w = 40, h = 30, row = w * 3, size = 54 + row * h;
-        var b = new byte[size];
-        b[0] = (byte)'B'; b[1] = (byte)'M'; BitConverter.GetBytes(size).CopyTo(b, 2); b[10] = 54;
-        b[14] = 40; BitConverter.GetBytes(w).CopyTo(b, 18); BitConverter.GetBytes(h).CopyTo(b, 22); b[26] = 1; b[28] = 24;
-        for (int i = 54; i < size; i += 3) { b[i] = 60; b[i + 1] = 160; b[i + 2] = 220; }
-        return b;
-    }
-
     private static Dictionary<string, string> Form(string title, string quarter) => new()
     {
         ["tbtitle"] = title, ["tbaddress"] = "海珠路8号", ["rbleixing"] = "小区楼", ["tbquartername"] = quarter,
@@ -30,10 +19,10 @@ public class SellTests
 
     /// <summary>The files of the posting form (multipart, as the form's enctype says): a photo in the first field, or none.</summary>
     private static Dictionary<string, (string, byte[])> Files(bool photo) =>
-        photo ? new() { ["File1"] = ("house.bmp", Photo()) } : new();
+        photo ? new() { ["File1"] = ("house.bmp", Accounts.Photo()) } : new();
 
     /// <summary>Posts a sale at /AddSell.aspx as the logged-in member and returns its SellID (found in the member's list).</summary>
-    private static async Task<string> PostSale(Browser b, string title)
+    internal static async Task<string> PostSale(Browser b, string title)
     {
         await b.Get("/AddSell.aspx");
         await b.Post("btnOK", Form(title, Browser.Unique("q")), Files(false));
@@ -48,27 +37,12 @@ public class SellTests
         return m.Groups[1].Value;
     }
 
-    /// <summary>The name of an input in the grid row that shows the text.</summary>
-    private static string InputInRow(string html, string text, string selector)
-    {
-        var doc = new HtmlParser().ParseDocument(html);
-        var row = doc.QuerySelectorAll("tr").Last(r => r.TextContent.Contains(text));
-        return row.QuerySelector(selector).GetAttribute("name");
-    }
-
-    private static async Task<Browser> Admin()
-    {
-        var a = new Browser();
-        await Accounts.LoginAdmin(a);
-        return a;
-    }
-
     /// <summary>The admin deletes the listing from /fenvanex/SellInfo.aspx.</summary>
     private static async Task AdminDeletes(string title)
     {
-        var a = await Admin();
+        var a = await Accounts.Admin();
         string list = await a.Get("/fenvanex/SellInfo.aspx?action=all");
-        await a.Post(InputInRow(list, title, "input[value=删除]"));
+        await a.Post(Browser.InputInRow(list, title, "input[value=删除]"));
         Assert.DoesNotContain(title, await a.Get("/fenvanex/SellInfo.aspx?action=all"));
     }
 
@@ -157,10 +131,10 @@ public class SellTests
         Assert.Contains(text, await owner.Get("/MySellComments.aspx"));
         Assert.Contains("1条评论", await owner.Get("/MySells.aspx"));
 
-        var a = await Admin();
+        var a = await Accounts.Admin();
         string html = await a.Get("/fenvanex/SellComm.aspx");
         Assert.Contains(text, html);
-        await a.Post(InputInRow(html, text, "input[value=删除]"));
+        await a.Post(Browser.InputInRow(html, text, "input[value=删除]"));
         Assert.DoesNotContain(text, await v.Get("/ShowSell.aspx?SellID=" + id));
         await AdminDeletes(title);
     }
@@ -175,17 +149,17 @@ public class SellTests
 
         // no points yet: refreshing is refused
         string mine = await b.Get("/MySells.aspx");
-        await b.Post("Button1", new() { [InputInRow(mine, title, "input[type=checkbox]")] = "on" });
+        await b.Post("Button1", new() { [Browser.InputInRow(mine, title, "input[type=checkbox]")] = "on" });
         Assert.Contains("Users_ScoreTip.aspx", b.Url.AbsolutePath);
 
         // the admin gives the member 3 points; a refresh costs 1
-        var a = await Admin();
+        var a = await Accounts.Admin();
         string view = await a.Get("/fenvanex/Sell_View.aspx?SellID=" + id);
         string uid = Regex.Match(view, "User_View\\.aspx\\?UserID=(\\d+)").Groups[1].Value;
         await a.Get("/fenvanex/User_View.aspx?UserID=" + uid);
         await a.Post("btnAdd", new() { ["tbagentscore"] = "3" });
         mine = await b.Get("/MySells.aspx");
-        await b.Post("Button1", new() { [InputInRow(mine, title, "input[type=checkbox]")] = "on" });
+        await b.Post("Button1", new() { [Browser.InputInRow(mine, title, "input[type=checkbox]")] = "on" });
         Assert.EndsWith("/MySells.aspx", b.Url.AbsolutePath);
         var user = new HtmlParser().ParseDocument(await a.Get("/fenvanex/User_View.aspx?UserID=" + uid));
         Assert.Equal("2", user.QuerySelector("input[name=tbagentscore]").GetAttribute("value"));
@@ -198,7 +172,7 @@ public class SellTests
         Assert.Contains("已成交", await b.Get("/MySells.aspx"));
 
         // then delete it
-        await b.Post(InputInRow(b.Html, title, "input[value=删除]"));
+        await b.Post(Browser.InputInRow(b.Html, title, "input[value=删除]"));
         Assert.DoesNotContain(title, await b.Get("/MySells.aspx"));
         Assert.DoesNotContain(title, await b.Get("/SellList.aspx"));
         Assert.Contains(title, home);
@@ -215,7 +189,7 @@ public class SellTests
         // new listings are public at once (isauditedinfo=no); the admin edits it and withdraws the audit
         var v = new Browser();
         Assert.Contains(title, await v.Get("/SellList.aspx"));
-        var a = await Admin();
+        var a = await Accounts.Admin();
         await a.Get("/fenvanex/Sell_View.aspx?SellID=" + id);
         string edited = title + "改";
         await a.Post("btnAdd", new() { ["tbtitle"] = edited, ["cbisaudited"] = null });
@@ -224,7 +198,7 @@ public class SellTests
 
         string list = await a.Get("/fenvanex/SellInfo.aspx?action=noaudited");
         Assert.Contains(edited, list);
-        await a.Post("Button2", new() { [InputInRow(list, edited, "input[type=checkbox][name$=CheckBox2]")] = "on" });
+        await a.Post("Button2", new() { [Browser.InputInRow(list, edited, "input[type=checkbox][name$=CheckBox2]")] = "on" });
         Assert.Contains(edited, await v.Get("/SellList.aspx"));
 
         await AdminDeletes(edited);

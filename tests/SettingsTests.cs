@@ -27,7 +27,7 @@ public class SettingsTests
     public async Task SwitchesTurnAuditOnAndAnonymousPostingAndGroupBuysOff()
     {
         string original = File.ReadAllText(Config);
-        var a = await LouPanTests.Admin();
+        var a = await Accounts.Admin();
         string house = Browser.Unique("设置楼盘");
         string id = await LouPanTests.AdminAdds(a, house);
         try
@@ -46,7 +46,7 @@ public class SettingsTests
         finally
         {
             await SwitchSettings(original, false);
-            await LouPanTests.Delete(await LouPanTests.Admin(), house);
+            await LouPanTests.Delete(await Accounts.Admin(), house);
         }
     }
 }

@@ -6,11 +6,6 @@ namespace House.Tests;
 /// <summary>Agents and their shops: the directory, the shop pages, messages and commissions, shop settings, admin management.</summary>
 public class ShopsTests
 {
-    private static byte[] Photo() => Accounts.Photo();
-
-    private static Dictionary<string, (string, byte[])> Photos() =>
-        Enumerable.Range(1, 6).ToDictionary(i => "File" + i, i => ("room" + i + ".bmp", Photo()));
-
     /// <summary>Registers an agent; returns its account and UserID (found through the directory's keyword search).</summary>
     private static async Task<(string acc, string uid)> Agent(Browser b)
     {
@@ -19,49 +14,6 @@ public class ShopsTests
         string uid = Regex.Match(html, "ShowAgent\\.aspx\\?UserID=(\\d+)").Groups[1].Value;
         Assert.NotEqual("", uid);
         return (acc, uid);
-    }
-
-    private static async Task<string> PostRental(Browser b, string title)
-    {
-        await b.Get("/AddRent.aspx");
-        await b.Post("btnOK", new()
-        {
-            ["tbtitle"] = title, ["tbaddress"] = "天河路100号", ["rbrenttype"] = "整租", ["rbleixing"] = "小区住宅",
-            ["tbquartername"] = Browser.Unique("q"), ["tbprice"] = "1200", ["rbshortrent"] = "不短租", ["rbpaytype"] = "月付",
-            ["tbsize"] = "60", ["rbhuxing"] = "二房", ["rbhasleft"] = "True", ["tbfloor"] = "5", ["tbtopfloors"] = "18",
-            ["rbavai"] = "0", ["FreeTextBox1"] = "近地铁",
-        }, Photos());
-        Assert.Contains("flag=prsu", b.Url.Query);
-        var m = Regex.Match(await b.Get("/MyRents.aspx"), "showRent\\.aspx\\?RentID=(\\d+)\"[^>]*>" + title + "<");
-        Assert.True(m.Success);
-        return m.Groups[1].Value;
-    }
-
-    private static async Task PostSale(Browser b, string title)
-    {
-        await b.Get("/AddSell.aspx");
-        await b.Post("btnOK", new()
-        {
-            ["tbtitle"] = title, ["tbaddress"] = "海珠路8号", ["rbleixing"] = "小区楼", ["tbquartername"] = Browser.Unique("q"),
-            ["tbprice"] = "100", ["cbpaytype$0"] = "on", ["rbfcz"] = "有", ["tbsize"] = "88", ["rbhuxing"] = "地下室",
-            ["tbfloor"] = "3", ["tbtopfloors"] = "9", ["tbhouseage"] = "5年", ["rbfangwei"] = "南", ["rbhasleft"] = "False",
-            ["rbzhuangxiu"] = "精装修", ["rbavai"] = "30", ["FreeTextBox1"] = "满五唯一",
-        }, Photos());
-        Assert.Contains("flag=pssu", b.Url.Query);
-    }
-
-    /// <summary>The name of an input in the grid row that shows the text.</summary>
-    private static string InputInRow(string html, string text, string selector)
-    {
-        var row = new HtmlParser().ParseDocument(html).QuerySelectorAll("tr").Last(r => r.TextContent.Contains(text));
-        return row.QuerySelector(selector).GetAttribute("name");
-    }
-
-    private static async Task<Browser> Admin()
-    {
-        var a = new Browser();
-        await Accounts.LoginAdmin(a);
-        return a;
     }
 
     private static async Task SendMessage(string uid, string text)
@@ -128,8 +80,8 @@ public class ShopsTests
         Assert.Contains("测试地产" + acc, await v.Get("/Agent.aspx?RegionID=" + region));
 
         string rent = Browser.Unique("网店租"), sale = Browser.Unique("网店售");
-        await PostRental(b, rent);
-        await PostSale(b, sale);
+        await RentTests.PostRental(b, rent);
+        await SellTests.PostSale(b, sale);
         string home = await v.Get("/ShowAgent.aspx?UserID=" + uid);
         Assert.Contains(rent, home);
         Assert.Contains(sale, home);
@@ -138,9 +90,9 @@ public class ShopsTests
         Assert.Contains(sale, await v.Get("/ShopSell.aspx?UserID=" + uid));
 
         // sales are limited site-wide: the admin deletes it again (agents can't)
-        var a = await Admin();
+        var a = await Accounts.Admin();
         string list = await a.Get("/fenvanex/SellInfo.aspx?action=all");
-        await a.Post(InputInRow(list, sale, "input[value=删除]"));
+        await a.Post(Browser.InputInRow(list, sale, "input[value=删除]"));
         Assert.DoesNotContain(sale, await v.Get("/ShopSell.aspx?UserID=" + uid));
     }
 
@@ -161,7 +113,7 @@ public class ShopsTests
         box = await b.Get("/MyMsgBox.aspx");
         Assert.Contains("已读", box);
 
-        await b.Post(InputInRow(box, text, "input[value=删除]"));
+        await b.Post(Browser.InputInRow(box, text, "input[value=删除]"));
         Assert.DoesNotContain(text, await b.Get("/MyMsgBox.aspx"));
     }
 
@@ -175,7 +127,7 @@ public class ShopsTests
         string id = await WTIdOf(b, name);
 
         // 25 points: reading costs 20 (PaySettings.RecomAgentScores), a second reading nothing
-        var a = await Admin();
+        var a = await Accounts.Admin();
         await SetScore(a, uid, "25");
         string wt = await b.Get("/showshopwt.aspx?WTID=" + id);
         Assert.Contains("求两房近地铁", wt);
@@ -208,7 +160,7 @@ public class ShopsTests
         await b.Get("/MyAffiche.aspx");
         string region = new HtmlParser().ParseDocument(b.Html).QuerySelectorAll("select[name=dlregin] option").Last().GetAttribute("value");
         await b.Post("btnOK", new() { ["tbcompany"] = company, ["dlregin"] = region, ["tbadd"] = "体育西路9号", ["tbintro"] = "专营天河二手房" },
-            new() { ["File1"] = ("me.bmp", Photo()) });
+            new() { ["File1"] = ("me.bmp", Accounts.Photo()) });
         Assert.Contains("成功", b.Html);
 
         string shop = await new Browser().Get("/ShowAgent.aspx?UserID=" + uid);
@@ -225,7 +177,7 @@ public class ShopsTests
         var b = new Browser();
         var (_, uid) = await Agent(b);
         string rent = Browser.Unique("推荐租");
-        string id = await PostRental(b, rent);
+        string id = await RentTests.PostRental(b, rent);
         string Recommended(string html) => html.Substring(html.IndexOf("推荐出租房"), html.IndexOf("最新二手房") - html.IndexOf("推荐出租房"));
         Assert.DoesNotContain(rent, Recommended(await new Browser().Get("/ShowAgent.aspx?UserID=" + uid)));
 
@@ -251,7 +203,7 @@ public class ShopsTests
         Assert.Contains("积分", b.Html);
         Assert.Contains("disabled", b.Html);   // 0 points: the button is off
 
-        var a = await Admin();
+        var a = await Accounts.Admin();
         await SetScore(a, uid, "30");
         await b.Get("/Users_RecomMyShop.aspx");
         await b.Post("btnsubmit");
@@ -274,7 +226,7 @@ public class ShopsTests
         await SendMessage(uid, text);
         string name = Browser.Unique("e").Substring(0, 8);
         await Commission(uid, name);
-        var a = await Admin();
+        var a = await Accounts.Admin();
 
         // edit the shop
         await a.Get("/fenvanex/Shop_View.aspx?ShopID=" + await ShopIdOf(a, acc));
@@ -286,15 +238,15 @@ public class ShopsTests
 
         // delete the message and the commission
         string msgs = await a.Get("/fenvanex/ShopMsg.aspx");
-        await a.Post(InputInRow(msgs, text, "input[value=删除]"));
+        await a.Post(Browser.InputInRow(msgs, text, "input[value=删除]"));
         Assert.DoesNotContain(text, await b.Get("/MyMsgBox.aspx"));
         string wts = await a.Get("/fenvanex/WT.aspx");
-        await a.Post(InputInRow(wts, name, "input[value=删除]"));
+        await a.Post(Browser.InputInRow(wts, name, "input[value=删除]"));
         Assert.DoesNotContain(name, await b.Get("/MyWT.aspx"));
 
         // delete the shop: it leaves the directory
         string list = await a.Get("/fenvanex/AgentShops.aspx");
-        await a.Post(InputInRow(list, company, "input[value=删除]"));
+        await a.Post(Browser.InputInRow(list, company, "input[value=删除]"));
         Assert.DoesNotContain(company, await a.Get("/fenvanex/AgentShops.aspx"));
         Assert.DoesNotContain(company, await new Browser().Get("/Agent.aspx?kw=" + acc));
     }

@@ -167,8 +167,7 @@ public class WantedTests
         string title = Browser.Unique("求租");
         string id = await PostQiuZu(m, title);
 
-        var a = new Browser();
-        await Accounts.LoginAdmin(a);
+        var a = await Accounts.Admin();
         // posted requests are audited at once (isauditedinfo=no)
         Assert.Contains(title, await a.Get("/fenvanex/QiuZuInfo.aspx?action=audited"));
 
@@ -196,8 +195,7 @@ public class WantedTests
         string title = Browser.Unique("求购");
         string id = await PostBuy(m, title);
 
-        var a = new Browser();
-        await Accounts.LoginAdmin(a);
+        var a = await Accounts.Admin();
         Assert.Contains(title, await a.Get("/fenvanex/BuyInfo.aspx?action=audited"));
 
         await a.Get("/fenvanex/Buy_View.aspx?QGID=" + id);
