@@ -6,7 +6,7 @@ CREATE TABLE SiteInfo (
   AboutUs TEXT, ContactUs TEXT, AdService TEXT,
   HomeTitle VARCHAR(200), SellTitle VARCHAR(200), RentTitle VARCHAR(200), ShopTitle VARCHAR(200), AskTitle VARCHAR(200),
   RemoverTitle VARCHAR(200), BBSTitle VARCHAR(200), LouPanTitle VARCHAR(200));
-INSERT INTO SiteInfo VALUES ('广州房产网', 'http://127.0.0.1:8080', 'images/logo.gif', '10001', 'service@example.com',
+INSERT INTO SiteInfo VALUES ('广州房产网', 'http://127.0.0.1:8080', '/images/logo.gif', '10001', 'service@example.com',
   '020-88888888', '王经理', '粤ICP备00000001号', '版权所有 广州房产网', '群一:10002 群二:10003',
   '广州房产网是一个房产信息发布平台，提供出租、出售、求租、求购信息。', '联系地址：广州市天河路1号，电话：020-88888888。',
   '本站提供首页及各频道广告位，欢迎洽谈广告业务。',

@@ -320,13 +320,13 @@ BEGIN
   SELECT s.*, s.RegionID AS sRegionID, s.AreaID AS sAreaID, r.RegionName, a.AreaName, u.LoginAcc, u.RealName, u.Tel, u.Mobile, u.Email, u.IsAgent
   FROM Sell s LEFT JOIN Region r ON r.RegionID = s.RegionID LEFT JOIN Area a ON a.AreaID = s.AreaID
   LEFT JOIN Users u ON u.UserID = s.UserID
-  WHERE s.AddDate >= CURDATE()
+  WHERE s.IsAudited = 1 AND s.AddDate >= CURDATE()
   ORDER BY s.IsTop DESC, s.AddDate DESC, s.SellID DESC;
 END;;
 
 CREATE OR REPLACE PROCEDURE Sell_GetCountsByToday()
 BEGIN
-  SELECT COUNT(*) FROM Sell s LEFT JOIN Users u ON u.UserID = s.UserID WHERE s.AddDate >= CURDATE();
+  SELECT COUNT(*) FROM Sell s LEFT JOIN Users u ON u.UserID = s.UserID WHERE s.IsAudited = 1 AND s.AddDate >= CURDATE();
 END;;
 
 CREATE OR REPLACE PROCEDURE Sell_GetSomeTop(p_counts INT, p_istop TINYINT(1))

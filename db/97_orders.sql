@@ -84,6 +84,18 @@ BEGIN SELECT * FROM AdPosition WHERE ADPageOn = p_adpageon ORDER BY ADPosition; 
 CREATE OR REPLACE PROCEDURE AdPosition_GetByPageOnAndPosition(p_adpageon VARCHAR(50), p_adposition VARCHAR(50))
 BEGIN SELECT * FROM AdPosition WHERE ADPageOn = p_adpageon AND ADPosition = p_adposition AND Status = 1; END;;
 CREATE OR REPLACE PROCEDURE AdPosition_GetSingle(p_adpid INT) BEGIN SELECT * FROM AdPosition WHERE ADPID = p_adpid; END;;
+CREATE OR REPLACE PROCEDURE AdPosition_Add(p_adpageon VARCHAR(50), p_adposition VARCHAR(50), p_adsize VARCHAR(50), p_status TINYINT(1),
+  p_adprice INT, p_positionintro VARCHAR(500), p_samplepicurl VARCHAR(300))
+BEGIN
+  INSERT INTO AdPosition (ADPageOn, ADPosition, ADSize, Status, ADPrice, PositionIntro, SamplePicUrl)
+  VALUES (p_adpageon, p_adposition, p_adsize, p_status, p_adprice, IFNULL(p_positionintro,''), IFNULL(p_samplepicurl,''));
+END;;
+CREATE OR REPLACE PROCEDURE AdPosition_Update(p_adpageon VARCHAR(50), p_adposition VARCHAR(50), p_adsize VARCHAR(50), p_status TINYINT(1),
+  p_adprice INT, p_positionintro VARCHAR(500), p_samplepicurl VARCHAR(300), p_adpid INT)
+BEGIN
+  UPDATE AdPosition SET ADPageOn = p_adpageon, ADPosition = p_adposition, ADSize = p_adsize, Status = p_status, ADPrice = p_adprice,
+    PositionIntro = IFNULL(p_positionintro,''), SamplePicUrl = IFNULL(p_samplepicurl,'') WHERE ADPID = p_adpid;
+END;;
 CREATE OR REPLACE PROCEDURE AdPosition_Delete(p_adpid INT) BEGIN DELETE FROM AdPosition WHERE ADPID = p_adpid; END;;
 
 -- ADProvider

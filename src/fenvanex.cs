@@ -707,7 +707,46 @@ public class admin_AdInfo : System.Web.UI.Page
     #region 按钮事件
     protected void btnAdd_Click(object sender, EventArgs e)
     {
-        
+        string adpage = tbadpage.Text.Trim();
+        string adposition = tbadposition.Text.Trim();
+        string adsize = tblong.Text.Trim() + "," + tbwidth.Text.Trim();
+        int adprice = int.Parse(tbadprice.Text.Trim());
+        string intro = adintro.Text.Trim().Replace("\n", "<br>").Replace(" ", "&nbsp;");
+        bool status = cbstatus.Checked;
+        string picurl = tbpre.Text.Trim();
+        if (FileUpload1.HasFile)
+        {
+            string fileext = System.IO.Path.GetExtension(FileUpload1.FileName);
+            if (fileext.ToLower() == ".jpg" || fileext.ToLower() == ".gif" || fileext.ToLower() == ".png")
+            {
+                try
+                {
+                    string filename = DateTime.Now.ToString("yyyyMMddhhmmss") + fileext;
+                    FileUpload1.SaveAs(Server.MapPath("~/ad/") + filename);
+                    picurl = Common.GetSiteUrl() + "/ad/" + filename;
+                }
+                catch
+                {
+                    Label2.Text = "图片上传出错";
+                    return;
+                }
+            }
+            else
+            {
+                Label2.Text = "只能上传jpg.gif.png文件";
+                return;
+            }
+        }
+        if (Request.QueryString["ID"] != null)
+        {
+            int adpid = int.Parse(Request.QueryString["ID"].ToString());
+            Label2.Text = Common.UpdateMsg(AdPositionProvider.Update(adpage, adposition, adsize, status, adprice, intro, picurl, adpid));
+        }
+        else
+        {
+            Label2.Text = Common.AddMsg(AdPositionProvider.Add(adpage, adposition, adsize, status, adprice, intro, picurl));
+        }
+        BindGrid();
     }
     #endregion
 

@@ -40,6 +40,14 @@ public class FrameTests
     }
 
     [Fact]
+    public async Task PagesAnswerInAnyLetterCaseAndFolderUrlsServeTheirDefaultPage()
+    {
+        var b = new Browser();
+        Assert.Contains("您发布的信息数量已达到上限", await b.Get("/users_scoreerror.aspx"));   // Users_ScoreERROR.aspx, opened by no other test
+        Assert.Contains("价格(积分/月)", await b.Get("/advertising"));                      // Advertising/Default.aspx
+    }
+
+    [Fact]
     public async Task SiteMapListsTheRegions()
     {
         var b = new Browser();

@@ -115,6 +115,24 @@ public class OrdersTests
     }
 
     [Fact]
+    public async Task AdminAddsAdPositionListedOnAdServicePageAndEditsItsPrice()
+    {
+        var a = await Accounts.Admin();
+        string pos = Browser.Unique("P");
+        await a.Get("/fenvanex/AdInfo.aspx");
+        await a.Post("btnAdd", new() { ["tbadpage"] = "首页", ["tbadposition"] = pos, ["tblong"] = "300", ["tbwidth"] = "100",
+            ["tbadprice"] = "50", ["adintro"] = "测试广告位", ["cbstatus"] = "on" });
+        var v = new Browser();
+        Assert.Contains("<td>50</td>", Browser.RowWith(await v.Get("/Advertising/Default.aspx"), pos).InnerHtml);
+
+        string id = Regex.Match(Browser.RowWith(a.Html, pos).InnerHtml, @"AdInfo.aspx\?ID=(\d+)").Groups[1].Value;
+        await a.Get("/fenvanex/AdInfo.aspx?ID=" + id);
+        await a.Post("btnAdd", new() { ["tbadprice"] = "51" });
+        Assert.Contains("<td>51</td>", Browser.RowWith(await v.Get("/Advertising/Default.aspx"), pos).InnerHtml);
+        Assert.Contains("<td>300,100</td>", Browser.RowWith(v.Html, pos).InnerHtml);
+    }
+
+    [Fact]
     public async Task NonNumberOfPointsIsRefused()
     {
         var b = new Browser();

@@ -178,6 +178,20 @@ public class SellTests
         Assert.Contains(title, home);
     }
 
+    /// <summary>The number of listings that the list's pager counts (共N条).</summary>
+    private static int Count(string html) => int.Parse(Regex.Match(html, "共(\\d+)条").Groups[1].Value);
+
+    [Fact]
+    public async Task SearchKeywordIsListedForTheAdmin()
+    {
+        string word = Browser.Unique("词");
+        var v = new Browser();
+        await v.Get("/SellList.aspx");
+        await v.Post(null, new() { ["Searcher_Sell1$tbsellkeyword"] = word, ["Searcher_Sell1$sellim.x"] = "5", ["Searcher_Sell1$sellim.y"] = "5" });
+        var a = await Accounts.Admin();
+        Assert.Contains(word, await a.Get("/fenvanex/Sell_SearchRecord.aspx"));
+    }
+
     [Fact]
     public async Task AdminEditsAuditsAndDeletesListing()
     {
@@ -189,12 +203,17 @@ public class SellTests
         // new listings are public at once (isauditedinfo=no); the admin edits it and withdraws the audit
         var v = new Browser();
         Assert.Contains(title, await v.Get("/SellList.aspx"));
+        int all = Count(v.Html), today = Count(await v.Get("/SellList.aspx?action=today"));
+        Assert.Contains(title, v.Html);
         var a = await Accounts.Admin();
         await a.Get("/fenvanex/Sell_View.aspx?SellID=" + id);
         string edited = title + "改";
         await a.Post("btnAdd", new() { ["tbtitle"] = edited, ["cbisaudited"] = null });
         Assert.Contains("成功", a.Html);
         Assert.DoesNotContain(edited, await v.Get("/SellList.aspx"));
+        Assert.Equal(all - 1, Count(v.Html));
+        Assert.DoesNotContain(edited, await v.Get("/SellList.aspx?action=today"));
+        Assert.Equal(today - 1, Count(v.Html));
 
         string list = await a.Get("/fenvanex/SellInfo.aspx?action=noaudited");
         Assert.Contains(edited, list);

@@ -147,8 +147,14 @@ public class ShopsTests
         await SetScore(a, uid, "0");
         string third = Browser.Unique("e").Substring(0, 8);
         await Commission(uid, third);
-        await b.Get("/showshopwt.aspx?WTID=" + await WTIdOf(b, third));
+        string thirdId = await WTIdOf(b, third);
+        await b.Get("/showshopwt.aspx?WTID=" + thirdId);
         Assert.Contains("flag=noscoreofviewwt", b.Url.Query);
+        // the refusal ends the page: the answer holds nothing of the commission, and it stays unread (issue 19)
+        var raw = new HttpClient(new HttpClientHandler { CookieContainer = b.Cookies, AllowAutoRedirect = false }) { BaseAddress = new Uri(Browser.Site) };
+        for (int i = 0; i < 10; i++)
+            Assert.DoesNotContain("求两房近地铁", await (await raw.GetAsync("/showshopwt.aspx?WTID=" + thirdId)).Content.ReadAsStringAsync());
+        Assert.Contains("未读", Browser.RowWith(await b.Get("/MyWT.aspx"), third + "的委托").TextContent);
     }
 
     [Fact]

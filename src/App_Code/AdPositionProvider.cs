@@ -52,6 +52,37 @@ public class AdPositionProvider
     }
 
     /// <summary>
+    /// 增加广告位
+    /// </summary>
+    public static bool Add(string page, string position, string size, bool status, int price, string intro, string samplepicurl)
+    {
+        SqlParameter[] parms = { new SqlParameter("@adpageon", SqlDbType.NVarChar, 50),
+                                 new SqlParameter("@adposition", SqlDbType.NVarChar, 50),
+                                 new SqlParameter("@adsize", SqlDbType.NVarChar, 50),
+                                 new SqlParameter("@status", SqlDbType.Bit),
+                                 new SqlParameter("@adprice", SqlDbType.Int),
+                                 new SqlParameter("@positionintro", SqlDbType.NVarChar, 500),
+                                 new SqlParameter("@samplepicurl", SqlDbType.NVarChar, 300) };
+        return SqlHelper.ExecuteNonQuery("AdPosition_Add", parms, page, position, size, status, price, intro, samplepicurl);
+    }
+
+    /// <summary>
+    /// 更新广告位
+    /// </summary>
+    public static bool Update(string page, string position, string size, bool status, int price, string intro, string samplepicurl, int adpid)
+    {
+        SqlParameter[] parms = { new SqlParameter("@adpageon", SqlDbType.NVarChar, 50),
+                                 new SqlParameter("@adposition", SqlDbType.NVarChar, 50),
+                                 new SqlParameter("@adsize", SqlDbType.NVarChar, 50),
+                                 new SqlParameter("@status", SqlDbType.Bit),
+                                 new SqlParameter("@adprice", SqlDbType.Int),
+                                 new SqlParameter("@positionintro", SqlDbType.NVarChar, 500),
+                                 new SqlParameter("@samplepicurl", SqlDbType.NVarChar, 300),
+                                 new SqlParameter("@adpid", SqlDbType.Int) };
+        return SqlHelper.ExecuteNonQuery("AdPosition_Update", parms, page, position, size, status, price, intro, samplepicurl, adpid);
+    }
+
+    /// <summary>
     /// 删除广告位
     /// </summary>
     public static bool Delete(int adpid)

@@ -142,11 +142,12 @@ public class SellProvider
     }
 
     /// <summary>
-    /// 得到所有数量，返回DataReader对象
+    /// 得到所有已审核的数量（前台列表），返回DataReader对象
     /// </summary>
     public static SqlDataReader GetCountOfAllDR()
     {
-        return SqlHelper.ExecuteDataReader("Sell_GetCountsALL");
+        SqlParameter[] sp = { new SqlParameter("@isaud", SqlDbType.Bit) };
+        return SqlHelper.ExecuteDataReader("Sell_GetCountByAudited", sp, true);
     }
 
     /// <summary>

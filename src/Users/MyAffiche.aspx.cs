@@ -76,7 +76,7 @@ public partial class MyAffiche : System.Web.UI.Page
             tbintro.Text = dr["Intro"].ToString().Replace("&nbsp;", " ").Replace("<br>", "\n");
             Label1.Text = dr["ShopID"].ToString();
             lblspic.Text = dr["SPic"].ToString();
-            lblbpic.Text = dr["SPic"].ToString();
+            lblbpic.Text = dr["BPic"].ToString();
             dlregin.SelectedValue = dr["RegionID"].ToString();
             if (dr["SPic"].ToString() == "")
             {

@@ -82,6 +82,9 @@ public partial class Searcher_Sell : System.Web.UI.UserControl
             }
             else
             {
+                //记录搜索关键词
+                RecordSellSearchKeyword(words);
+
                 Response.Redirect("SellList.aspx?RegionID=" + rid.ToString() + "&SellPrice=" + Server.UrlEncode(sellp)
                                     + "&SellDate=" + Server.UrlEncode(sd)
                                     + "&Words=" + Server.UrlEncode(words)
@@ -89,6 +92,35 @@ public partial class Searcher_Sell : System.Web.UI.UserControl
                                     );
             }
             #endregion
+        }
+        catch
+        {
+        }
+    }
+
+    //记录搜索关键词
+    private void RecordSellSearchKeyword(string kw)
+    {
+        try
+        {
+            if (kw != "" && kw.Length > 1)
+            {
+                System.Data.DataTable dt = SellRecordProvider.GetSingle(kw);
+                if (dt.Rows.Count > 0)
+                {
+                    System.Data.DataTable validateTable = SellRecordProvider.ValidateKeywordInOnDay(kw);
+                    if (validateTable.Rows.Count == 0)
+                    {//当天无搜索记录，则更新次数
+                        SellRecordProvider.UpdateCountsOfKeyword(DateTime.Now, kw);
+                    }
+                    validateTable.Dispose();
+                }
+                else
+                {//关键词不存在，则新增
+                    SellRecordProvider.Add(kw, 1, DateTime.Now);
+                }
+                dt.Dispose();
+            }
         }
         catch
         {
