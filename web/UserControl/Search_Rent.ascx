@@ -8,5 +8,5 @@
 <asp:DropDownList ID="ddlHeZu" runat="server"><asp:ListItem>不限</asp:ListItem><asp:ListItem>整租</asp:ListItem><asp:ListItem>日租</asp:ListItem><asp:ListItem>短租</asp:ListItem></asp:DropDownList>
 <asp:DropDownList ID="ddlPersonOrAgent" runat="server"><asp:ListItem>个人</asp:ListItem><asp:ListItem>经纪人</asp:ListItem></asp:DropDownList>
 关键字<asp:TextBox ID="tbKeyword" runat="server" />
-<asp:ImageButton ID="btnFind" runat="server" AlternateText="搜索" OnClick="btnFind_Click" />
+<asp:ImageButton ID="btnFind" runat="server" ImageUrl="~/images/search.gif" AlternateText="搜索" OnClick="btnFind_Click" />
 </div>

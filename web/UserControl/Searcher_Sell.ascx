@@ -12,5 +12,5 @@
   <asp:ListItem>不限</asp:ListItem><asp:ListItem>三天内</asp:ListItem><asp:ListItem>一周内</asp:ListItem><asp:ListItem>半个月内</asp:ListItem><asp:ListItem>一个月内</asp:ListItem>
 </asp:DropDownList>
 关键字：<asp:TextBox ID="tbsellkeyword" runat="server" />
-<asp:ImageButton ID="sellim" runat="server" AlternateText="搜索" OnClick="sellim_Click" />
+<asp:ImageButton ID="sellim" runat="server" ImageUrl="~/images/search.gif" AlternateText="搜索" OnClick="sellim_Click" />
 </div>
