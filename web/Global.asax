@@ -3,10 +3,11 @@
 <%@ Import Namespace="System.Threading" %>
 <script runat="server">
     // Host plumbing for Mono: IIS finds a file whatever the case of its URL (the code links /userlogin.aspx, tips.aspx)
-    // and serves a folder's Default.aspx (after adding the slash); Mono does neither on a page's first request.
-    // Rewrite the URL to the names the files have.
+    // and serves a folder's Default.aspx (after adding the slash); Mono does neither on a page's first request (its
+    // MONO_IOMAP maps only the path separators here). Rewrite the URL to the names the files have.
     void Application_BeginRequest(object sender, EventArgs e)
     {
+        if (File.Exists(Request.PhysicalPath)) return;   // the URL names a file as it is spelled
         string url = Request.Path, real = "", dir = Request.PhysicalApplicationPath;
         foreach (string part in (url.EndsWith("/") ? url + "Default.aspx" : url).Split(new char[] { '/' }, StringSplitOptions.RemoveEmptyEntries))
         {
