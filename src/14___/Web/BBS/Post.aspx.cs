@@ -42,14 +42,15 @@ public partial class BBS_Post : System.Web.UI.Page
             }
             else if ((Request.QueryString["s"] != null) && (Request.QueryString.Count == 1))
             {
-                ddlsubclass.SelectedValue = Request.QueryString["s"].ToString();//通过sid获得cid
-
+                //通过sid获得cid
                 DataTable dt = BBSSubClassProvider.GetSingle(int.Parse(Request.QueryString["s"].ToString()));
                 int cid = int.Parse(dt.Rows[0]["Cid"].ToString());
                 dt.Dispose();
 
                 this.ddlclass.SelectedValue = cid.ToString();
                 ddlclass.Enabled = false;
+                LoadSubClass(cid);
+                ddlsubclass.SelectedValue = Request.QueryString["s"].ToString();
             }
             else if((Request.QueryString["c"] != null) && (Request.QueryString["s"] != null))
             {                
