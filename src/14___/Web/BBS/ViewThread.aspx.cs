@@ -260,7 +260,7 @@ public partial class BBS_ViewThread : System.Web.UI.Page
         }
         catch
         {
-            return null;
+            return new string[] { "", "" };
         }
     }
 
@@ -425,6 +425,8 @@ public partial class BBS_ViewThread : System.Web.UI.Page
             SqlDataReader dr = UserProvider.GetUserTypeByUid(uid);
             dr.Read();
             string res = dr["IsAgent"].ToString();
+            dr.Close();
+            dr.Dispose();
             if (res == "True")
             {
                 return "<a href=" + FormatUrl.ShowAgent(long.Parse(uid)) + " target=_blank><img src=" + GetUserPic(uid) + " /></a><br>";
