@@ -656,7 +656,7 @@ public class RentList : System.Web.UI.Page, System.Web.SessionState.IRequiresSes
             dts[0] = Convert.ToDateTime("2007-08-01");
             dts[1] = DateTime.Now;
         }
-        this.AspNetPager1.RecordCount = RentProvider.GetCountsBySearchResult(gid, ReturnHouseHold(hx), price, dts[0], dts[1], renttype, isagent,key);
+        this.AspNetPager1.RecordCount = RentProvider.GetCountsBySearchResult(gid, hx, price, dts[0], dts[1], renttype, isagent,key);
     }
     private void LoadCountsofRegionAndLeiXing(int gid, string lx)
     {
