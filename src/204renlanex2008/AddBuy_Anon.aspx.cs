@@ -38,6 +38,8 @@ public partial class AddBuy : System.Web.UI.Page
                 dr.Dispose(); 
                 Response.Redirect("Tips.aspx?flag=nopqg");
             }
+            dr.Close();
+            dr.Dispose();
         }
         catch
         {
