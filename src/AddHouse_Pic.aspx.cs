@@ -190,7 +190,14 @@ public partial class AddHouse_Pic : System.Web.UI.Page
                 Response.Redirect(FormatUrl.LouPanHomeUrl());
             }
         }
-        catch { }
+        catch (System.Threading.ThreadAbortException)
+        {
+            throw;
+        }
+        catch
+        {
+            Response.Redirect("Tips.aspx?flag=ahpicfai");
+        }
     }
 
     #region 检查当前楼盘的封面图片在数据库中是否存在
@@ -418,7 +425,7 @@ public partial class AddHouse_Pic : System.Web.UI.Page
                     #endregion
 
                     string RealFilename = File1.PostedFile.FileName;//获取原始真实路径
-                    string _pname = RealFilename.Substring(RealFilename.LastIndexOf('\\') + 1);
+                    string _pname = RealFilename.Substring(RealFilename.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
                     string fileSavePath = Server.MapPath("~/uploads/loupan" + hxdbpath + "/temp/");
                     string destPath = fileSavePath + DateTime.Now.ToString("yyyyMMddhhmmss_")+_pname;
                     Common.ConvertImage(File1.PostedFile.InputStream, System.Drawing.Imaging.ImageFormat.Jpeg, destPath + ".jpg");
