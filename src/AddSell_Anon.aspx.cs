@@ -399,7 +399,7 @@ public partial class AddSell_Anon : System.Web.UI.Page
 
 
                     string filepath = File1.PostedFile.FileName;//获得客户端机器文件的详细路径
-                    string filename = filepath.Substring(filepath.LastIndexOf("\\") + 1);//获得客户端机器文件的文件名
+                    string filename = filepath.Substring(filepath.LastIndexOfAny(new char[] { '\\', '/' }) + 1);//获得客户端机器文件的文件名
 
                     string saveDir = Server.MapPath("~/uploads/sell/temp/");
 
