@@ -47,8 +47,8 @@ public partial class Agent : System.Web.UI.Page
             DataTable dt = ShopProvider.GetSearchResult(kw, AspNetPager1.StartRecordIndex - 1, AspNetPager1.PageSize);
             dlagent.DataSource = dt.DefaultView;
             dlagent.DataBind();
-            RegName = " > 搜索 <font color=red>" + Server.UrlDecode(kw) + "</font> ";
-            RegName2 = "搜索 <b>" + Server.UrlDecode(kw) + "</b> ";
+            RegName = " > 搜索 <font color=red>" + Server.HtmlEncode(Server.UrlDecode(kw)) + "</font> ";
+            RegName2 = "搜索 <b>" + Server.HtmlEncode(Server.UrlDecode(kw)) + "</b> ";
             RegName2 = RegName2 + "共有 " + dt.Rows.Count.ToString() + " 条信息";
             dt.Dispose();
         }
@@ -98,7 +98,7 @@ public partial class Agent : System.Web.UI.Page
             }
             else if (Request.QueryString["kw"] != null)
             {
-                PageTitle = "搜索" + Server.UrlDecode(Request.QueryString["kw"].ToString());
+                PageTitle = "搜索" + Server.HtmlEncode(Server.UrlDecode(Request.QueryString["kw"].ToString()));
                 PageTitle = PageTitle + " " + Common.GetSiteName();
             }
         }
@@ -168,6 +168,8 @@ public partial class Agent : System.Web.UI.Page
             }
             else
             {
+                dr.Close();
+                dr.Dispose();
                 RegName = " > 最活跃经纪人";
                 RegName2 = "最活跃经纪人";
                 BindActiveAgent();
