@@ -81,24 +81,35 @@ public class AskList : System.Web.UI.Page
         else if (Request.QueryString["Sid"] != null)
         {
             int sid = int.Parse(Request.QueryString["Sid"].ToString());
-            SqlDataReader drc = SubClassProvider.GetCidBySid(sid);
-            drc.Read();
-            cid = int.Parse(drc[0].ToString());
-            string cn = GetClassNameByCid(cid);
-            SqlDataReader dr = SubClassProvider.GetSubClassNameBySid(sid);
+            SqlDataReader drc = null;
+            SqlDataReader dr = null;
+            try
+            {
+                drc = SubClassProvider.GetCidBySid(sid);
+                drc.Read();
+                cid = int.Parse(drc[0].ToString());
+                string cn = GetClassNameByCid(cid);
+                dr = SubClassProvider.GetSubClassNameBySid(sid);
             
-            dr.Read();
-            Current = "&nbsp;>&nbsp;<a href="+FormatUrl.AskListByCid(cid)+">" + cn + "</a>";
-            Current += "&nbsp;>&nbsp;<a href="+FormatUrl.AskListBySid(sid)+">" + dr[0].ToString() + "</a>";
-            PageTitle = dr[0].ToString() + "," + GetAskTitle();
-            dr.Dispose();
-            drc.Close();
-            dr.Close();
-            drc.Dispose();
+                dr.Read();
+                Current = "&nbsp;>&nbsp;<a href="+FormatUrl.AskListByCid(cid)+">" + cn + "</a>";
+                Current += "&nbsp;>&nbsp;<a href="+FormatUrl.AskListBySid(sid)+">" + dr[0].ToString() + "</a>";
+                PageTitle = dr[0].ToString() + "," + GetAskTitle();
+            }
+            catch
+            {
+                Current = "";
+                PageTitle = GetAskTitle();
+            }
+            finally
+            {
+                if (dr != null) { dr.Close(); dr.Dispose(); }
+                if (drc != null) { drc.Close(); drc.Dispose(); }
+            }
         }
         else if (Request.QueryString["kw"] != null)
         {
-            string kw = Server.UrlDecode(Request.QueryString["kw"].ToString());
+            string kw = Server.HtmlEncode(Server.UrlDecode(Request.QueryString["kw"].ToString()));
             Current = "搜索 <font color=red>" + kw + " </font>";
             PageTitle = kw + "," + GetAskTitle();
         }
@@ -291,15 +302,15 @@ public class AskList : System.Web.UI.Page
     }
     public string FilterAuthor(string uid,string uip)
     {
-        if (uid == "0" && uip!= "") return uip.Substring(0, uip.LastIndexOf(".")) + ".*";
+        if (uid == "0" && uip!= "") return uip.Substring(0, uip.LastIndexOfAny(new char[] { '.', ':' }) + 1) + "*";
         else
         {
             if (uid != "0")
             {
                 string[] type = IsAgent(uid);
-                if (type[0].ToString() == "True")
+                if (type != null && type[0].ToString() == "True")
                 {
-                    return "<a href=" + FormatUrl.ShowAgent(long.Parse(uid)) + " target=_blank>" + type[1].ToString() + "</a>";
+                    return "<a href=" + FormatUrl.ShowAgent(long.Parse(uid)) + " target=_blank>" + HttpUtility.HtmlEncode(type[1].ToString()) + "</a>";
                 }
                 else
                 {
