@@ -56,7 +56,9 @@ public class MembersTests
         string html = await b.Get("/UserCenter.aspx");
         Assert.Contains("李四", html);
         Assert.Contains("我的店铺地址为", html);
-        Assert.Contains("AgentPics/", html);   // the photo's thumbnail in the left menu
+        string thumb = Regex.Match(html, @"AgentPics/[^ >""']+_s\.jpg").Value;   // the photo's thumbnail in the left menu
+        await b.Get("/" + thumb.Replace("_s.jpg", ".jpg"));                        // and the big photo the shop names
+        Assert.Equal(System.Net.HttpStatusCode.OK, b.Status);
         Assert.Single(MailsTo(acc + "@example.com"));
     }
 

@@ -181,7 +181,7 @@ public class  Reg_Age : System.Web.UI.Page, System.Web.SessionState.IRequiresSes
         ShopObject so = new ShopObject();
         string savepath = ReturnUploadPicPath();
         so.Address = tbaddress.Text.Trim();
-        if (File1.PostedFile.FileName.Length > 0)
+        if (File1.PostedFile.FileName.Length > 0 && savepath.IndexOf('|') >= 0)
         {
             so.SPic = savepath.Split('|')[0].ToString();
             so.BPic = savepath.Split('|')[1].ToString();
@@ -294,7 +294,7 @@ public class  Reg_Age : System.Web.UI.Page, System.Web.SessionState.IRequiresSes
                     string addPath = Server.MapPath(".") + "\\" + uploadFile + "\\" + year + "\\" + month + "\\";
                     Directory.CreateDirectory(addPath);
                     string path = File1.PostedFile.FileName;
-                    string realName = path.Substring(path.LastIndexOf("\\") + 1);
+                    string realName = path.Substring(path.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
                     string tempPath = Server.MapPath("~/AgentPics/temp/") 
                         + System.DateTime.Now.ToString("yyyyMMddhhmmss_") + realName;
                     Common.ConvertImage(File1.PostedFile.InputStream, System.Drawing.Imaging.ImageFormat.Jpeg, tempPath + ".jpg");
@@ -305,6 +305,7 @@ public class  Reg_Age : System.Web.UI.Page, System.Web.SessionState.IRequiresSes
                         Common.MakeThumbnail(tempPath + ".jpg", addPath + fileExt, int.Parse(arrPicSize[0]), int.Parse(arrPicSize[1]), "Cut");
                         File1.PostedFile.InputStream.Dispose();
                         File1.PostedFile.InputStream.Close();
+                        File.Copy(tempPath + ".jpg", addPath + dbPrePath + ".jpg", true);
                         File.Delete(tempPath + ".jpg");
 
                         string SmallPic = uploadFile + "/" + year + "/" + month + "/" + fileExt;
