@@ -63,7 +63,8 @@ public class ShowBuy : System.Web.UI.Page
             {
                 long buyid = long.Parse(Request.QueryString["BuyID"].ToString());
                 Updateclicked(buyid);
-                SqlDataReader dr = BuyProvider.GetSingle(buyid);
+                using (SqlDataReader dr = BuyProvider.GetSingle(buyid))
+                {
                 dr.Read();
                 Region = dr["Region"].ToString();
                 HuXing = dr["HuXing"].ToString();
@@ -92,6 +93,7 @@ public class ShowBuy : System.Web.UI.Page
                 PageTitle=HouseTitle;
                 dr.Close();
                 dr.Dispose();
+                }
             }
         }
         catch
