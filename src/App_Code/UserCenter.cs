@@ -118,10 +118,12 @@ public class UserCenter : System.Web.UI.Page
                     dr5.Dispose();
                     dr6.Dispose();
                 }
+                dr.Close();
                 dr2.Close();
                 dr1.Close();
                 dr3.Close();
                 dr4.Close();
+                dr.Dispose();
                 dr2.Dispose();
                 dr1.Dispose();
                 dr3.Dispose();
