@@ -211,9 +211,10 @@ public class Common
     }
     public static bool GetUserType(string name)
     {
+        SqlDataReader dr = null;
         try
         {
-            SqlDataReader dr = UserProvider.GetUserType(name);
+            dr = UserProvider.GetUserType(name);
             dr.Read();
             bool b= bool.Parse(dr["IsAgent"].ToString());
             dr.Close();
@@ -222,6 +223,8 @@ public class Common
         }
         catch
         {
+            if (dr != null)
+                dr.Dispose();
             return false;
         }
     }
@@ -579,9 +582,10 @@ public class Common
     }
     public static bool ValidaIsAgent(string acc)
     {
+        SqlDataReader dr = null;
         try
         {
-            SqlDataReader dr = UserProvider.GetUserType(acc);
+            dr = UserProvider.GetUserType(acc);
             dr.Read();
             bool ret= bool.Parse(dr[0].ToString());
             dr.Close();
@@ -590,6 +594,8 @@ public class Common
         }
         catch
         {
+            if (dr != null)
+                dr.Dispose();
             return false;
         }
     }
