@@ -14,6 +14,7 @@ public partial class fenvanex_Region : System.Web.UI.Page
         if (Common.GetCookie("AdminLogin") == "")
         {
             Response.Write("<script>parent.location.href='login.aspx'</script>");
+            Response.End();
         }
         else
         {
@@ -141,8 +142,18 @@ public partial class fenvanex_Region : System.Web.UI.Page
 
             //如果此分类下存在子分类则不删除
             System.Data.SqlClient.SqlDataReader r1 = RegionProvider.Area_GetByRegionID(rid);
-            r1.Read();
-            if (r1.HasRows)
+            bool hasChild;
+            try
+            {
+                r1.Read();
+                hasChild = r1.HasRows;
+            }
+            finally
+            {
+                r1.Close();
+                r1.Dispose();
+            }
+            if (hasChild)
             {
                 Label2.Text = "此分类下有子分类，删除失败，请先删除子分类";
                 r1.Close();
