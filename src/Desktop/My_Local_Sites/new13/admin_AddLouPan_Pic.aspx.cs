@@ -165,8 +165,13 @@ public partial class admin_AddLouPan_Pic : System.Web.UI.Page
                 Response.Redirect("LouPans.aspx");
             }
         }
+        catch (System.Threading.ThreadAbortException)
+        {
+            throw;
+        }
         catch
         {
+            Response.Write("添加失败");
         }
 
     }
@@ -234,18 +239,24 @@ public partial class admin_AddLouPan_Pic : System.Web.UI.Page
         {
             
             string[] arr1 = UploadImage(File1, uniquePath + "_" + (1).ToString(), dbPrePath + "_" + (1).ToString(), year, month, "", "");
+            if (arr1 != null)
+            {
             lblspic.Text = arr1[0].ToString();
             lblbpic.Text = arr1[1].ToString();
             spicpath1 = arr1[0].ToString() + "$" + arr1[1].ToString();
+            }
         }
 
         if (File2.PostedFile.FileName != "")
         {
 
             string[] arr2 = UploadImage(File2, uniquePath + "_" + (2).ToString(), dbPrePath + "_" + (2).ToString(), year, month, "", "");
+            if (arr2 != null)
+            {
             lblspic.Text = arr2[0].ToString();
             lblbpic.Text = arr2[1].ToString();
             spicpath2 = arr2[0].ToString() + "$" + arr2[1].ToString();
+            }
 
         }
 
@@ -253,9 +264,12 @@ public partial class admin_AddLouPan_Pic : System.Web.UI.Page
         {
 
             string[] arr3 = UploadImage(File3, uniquePath + "_" + (3).ToString(), dbPrePath + "_" + (3).ToString(), year, month, "", "");
+            if (arr3 != null)
+            {
             lblspic.Text = arr3[0].ToString();
             lblbpic.Text = arr3[1].ToString();
             spicpath3 = arr3[0].ToString() + "$" + arr3[1].ToString();
+            }
 
         }
 
@@ -263,9 +277,12 @@ public partial class admin_AddLouPan_Pic : System.Web.UI.Page
         {
 
             string[] arr4 = UploadImage(File4, uniquePath + "_" + (4).ToString(), dbPrePath + "_" + (4).ToString(), year, month, "", "");
+            if (arr4 != null)
+            {
             lblspic.Text = arr4[0].ToString();
             lblbpic.Text = arr4[1].ToString();
             spicpath4 = arr4[0].ToString() + "$" + arr4[1].ToString();
+            }
 
         }
 
@@ -273,18 +290,24 @@ public partial class admin_AddLouPan_Pic : System.Web.UI.Page
         {
 
             string[] arr1 = UploadImage(File5, uniquePath + "_" + (5).ToString(), dbPrePath + "_" + (5).ToString(), year, month, "", "");
+            if (arr1 != null)
+            {
             lblspic.Text = arr1[0].ToString();
             lblbpic.Text = arr1[1].ToString();
             spicpath5 = arr1[0].ToString() + "$" + arr1[1].ToString();
+            }
 
         }
         if (File6.PostedFile.FileName != "")
         {
 
             string[] arr1 = UploadImage(File6, uniquePath + "_" + (6).ToString(), dbPrePath + "_" + (6).ToString(), year, month, "", "");
+            if (arr1 != null)
+            {
             lblspic.Text = arr1[0].ToString();
             lblbpic.Text = arr1[1].ToString();
             spicpath6 = arr1[0].ToString() + "$" + arr1[1].ToString();
+            }
 
         }
         File1.Dispose();
@@ -324,42 +347,42 @@ public partial class admin_AddLouPan_Pic : System.Web.UI.Page
         {
 
             string[] arr7 = UploadImage(File7, uniquePath + "_" + (7).ToString(), dbPrePath + "_" + (7).ToString(), year, month, hxdbpath, hxdirpath);
-            bpick1 = arr7[0].ToString() + "$" + arr7[1].ToString();
+            bpick1 = arr7 == null ? "" : arr7[0].ToString() + "$" + arr7[1].ToString();
 
         }
         if (File8.PostedFile.FileName != "")
         {
 
             string[] arr8 = UploadImage(File8, uniquePath + "_" + (8).ToString(), dbPrePath + "_" + (8).ToString(), year, month, hxdbpath, hxdirpath);
-            bpick2 = arr8[0].ToString() + "$" + arr8[1].ToString();
+            bpick2 = arr8 == null ? "" : arr8[0].ToString() + "$" + arr8[1].ToString();
 
         }
         if (File9.PostedFile.FileName != "")
         {
 
             string[] arr9 = UploadImage(File9, uniquePath + "_" + (9).ToString(), dbPrePath + "_" + (9).ToString(), year, month, hxdbpath, hxdirpath);
-            bpick3 = arr9[0].ToString() + "$" + arr9[1].ToString();
+            bpick3 = arr9 == null ? "" : arr9[0].ToString() + "$" + arr9[1].ToString();
 
         }
         if (File10.PostedFile.FileName != "")
         {
 
             string[] arr10 = UploadImage(File10, uniquePath + "_" + (10).ToString(), dbPrePath + "_" + (10).ToString(), year, month, hxdbpath, hxdirpath);
-            bpick4 = arr10[0].ToString() + "$" + arr10[1].ToString();
+            bpick4 = arr10 == null ? "" : arr10[0].ToString() + "$" + arr10[1].ToString();
 
         }
         if (File11.PostedFile.FileName != "")
         {
 
             string[] arr11 = UploadImage(File11, uniquePath + "_" + (11).ToString(), dbPrePath + "_" + (11).ToString(), year, month, hxdbpath, hxdirpath);
-            bpick5 = arr11[0].ToString() + "$" + arr11[1].ToString();
+            bpick5 = arr11 == null ? "" : arr11[0].ToString() + "$" + arr11[1].ToString();
 
         }
         if (File12.PostedFile.FileName != "")
         {
 
             string[] arr12 = UploadImage(File12, uniquePath + "_" + (12).ToString(), dbPrePath + "_" + (12).ToString(), year, month, hxdbpath, hxdirpath);
-            bpick6 = arr12[0].ToString() + "$" + arr12[1].ToString();
+            bpick6 = arr12 == null ? "" : arr12[0].ToString() + "$" + arr12[1].ToString();
 
         }
         File7.Dispose();
