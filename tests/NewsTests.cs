@@ -85,8 +85,11 @@ public class NewsTests
         string title = Browser.Unique("问");
         string id = await Ask(member, cid, sid, title);
 
+        string uid = Match(await admin.Get("/fenvanex/News_View.aspx?NewsID=" + id), @"User_View\.aspx\?UserID=(\d+)");
+        string score = await ShopsTests.Score(admin, uid);
         await admin.Get("/fenvanex/News_View.aspx?NewsID=" + id);
         await admin.Post("btnAdd", new() { ["cbisaudited"] = null });
+        Assert.Equal(score, await ShopsTests.Score(admin, uid));   // saved without 推荐: no points for a recommended article
         Assert.DoesNotContain(title, await admin.Get("/AskList.aspx?Cid=" + cid));
         Assert.DoesNotContain(title, await admin.Get("/ShowAsk.aspx?AskID=" + id));
 

@@ -49,7 +49,7 @@ public class ShopsTests
         await admin.Post("btnAdd", new() { ["tbagentscore"] = score });
     }
 
-    private static async Task<string> Score(Browser admin, string uid) =>
+    internal static async Task<string> Score(Browser admin, string uid) =>
         new HtmlParser().ParseDocument(await admin.Get("/fenvanex/User_View.aspx?UserID=" + uid))
             .QuerySelector("input[name=tbagentscore]").GetAttribute("value");
 

@@ -15,6 +15,7 @@ public partial class fenvanex_News_View : System.Web.UI.Page
         if (Common.GetCookie("AdminLogin") == "")
         {
             Response.Write("<script>parent.location.href='login.aspx'</script>");
+            Response.End();
         }
         else
         {
@@ -141,9 +142,14 @@ public partial class fenvanex_News_View : System.Web.UI.Page
             string spic = tbspic.Text;
             string bpic = tbbpic.Text;
             string tc = DropDownList1.SelectedValue;
+            bool wasrecom = false;
+            SqlDataReader prev = NewsProvider.GetSingle(nid);
+            if (prev.Read()) wasrecom = prev["IsRecom"].ToString() == "True";
+            prev.Close();
+            prev.Dispose();
             if (Update(title, content, cid, sid, click, addDate, isaud, isrecom, uid, usip, usermail, isfinish, commcounts, score, isauto, nid, spic, bpic, tc,isheadline))
             {
-                if (uid != 0)
+                if (uid != 0 && isrecom && !wasrecom)
                 {
                     DataTable dtp = PSProvider.GetAll();
                     int tjnews = int.Parse(dtp.Rows[0]["RecomNewsScores"].ToString());
