@@ -15,6 +15,7 @@ public partial class fenvanex_QiuZuInfo : System.Web.UI.Page
         if (Common.GetCookie("AdminLogin") == "")
         {
             Response.Write("<script>parent.location.href='login.aspx'</script>");
+            Response.End();
         }
         else
         {
@@ -116,13 +117,19 @@ public partial class fenvanex_QiuZuInfo : System.Web.UI.Page
     /// </summary>
     protected void Button1_Click(object sender, EventArgs e)
     {
+        int deleted = 0;
         for (int i = 0; i < dg.Items.Count; i++)
         {
             CheckBox ck = (CheckBox)dg.Items[i].FindControl("CheckBox1");
             if (ck.Checked)
             {
                 QiuZuProvider.Delete(System.Convert.ToInt64(dg.DataKeys[i].ToString()));
+                deleted++;
             }
+        }
+        if (deleted > 0 && deleted == dg.Items.Count && dg.CurrentPageIndex > 0)
+        {
+            dg.CurrentPageIndex--;
         }
         Bind();
     }
