@@ -594,7 +594,7 @@ public class AddRent : System.Web.UI.Page
                     System.IO.Directory.CreateDirectory(folderName);
 
                     string PhysicalPath = File1.PostedFile.FileName;
-                    string path = PhysicalPath.Substring(PhysicalPath.LastIndexOf("\\") + 1);
+                    string path = PhysicalPath.Substring(PhysicalPath.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
                     string tempPath = Server.MapPath("~/uploads/rent/temp/");
                     string tempfilename = tempPath + System.DateTime.Now.ToString("yyyyMMddhhmmss_") + path;
                     Common.ConvertImage(File1.PostedFile.InputStream, System.Drawing.Imaging.ImageFormat.Jpeg, tempfilename + ".jpg");
