@@ -35,6 +35,7 @@ public class fenvanex_LouPans : System.Web.UI.Page
 		if (Common.GetCookie( "AdminLogin" ) == "")
 		{
 			Response.Write("<script>parent.location.href='login.aspx'</script>");
+			Response.End();
 		}
 		else
 		{
