@@ -22,6 +22,7 @@ public class fenvanex_NewsComm : System.Web.UI.Page
 		if (Common.GetCookie( "AdminLogin" ) == "")
 		{
 			Response.Write("<script>parent.location.href='login.aspx'</script>");
+			Response.End();
 		}
 		else
 		{
