@@ -46,7 +46,7 @@ public class fenvanex_logout : System.Web.UI.Page
 		}
 		catch
 		{
-			return false;
+			return true;
 		}
 	}
 }
