@@ -101,26 +101,32 @@ public partial class SellList : System.Web.UI.Page
             if (Request.QueryString["RegionID"] != null)
             {
                 int gid = Convert.ToInt32(Request.QueryString["RegionID"]);
-                SqlDataReader dr = RegionProvider.Region_GetRegionName(gid);
-                dr.Read();
-                RegName = " > <a href=" + FormatUrl.SellListByRegionUrl(gid.ToString()) + " title=" + dr["RegionName"].ToString() + "二手房>" + dr["RegionName"].ToString() + "二手房</a>";
-                dr.Close(); dr.Dispose();
+                using (SqlDataReader dr = RegionProvider.Region_GetRegionName(gid))
+                {
+                    dr.Read();
+                    RegName = " > <a href=" + FormatUrl.SellListByRegionUrl(gid.ToString()) + " title=" + dr["RegionName"].ToString() + "二手房>" + dr["RegionName"].ToString() + "二手房</a>";
+                    dr.Close(); dr.Dispose();
+                }
                 
                 AreaName = "";
             }
             if (Request.QueryString["AreaID"] != null)
             {
                 int aid = Convert.ToInt32(Request.QueryString["AreaID"]);
-                SqlDataReader dr = RegionProvider.Area_GetSingleDR(aid);
-                dr.Read();
-                string gid = dr["RegionID"].ToString();
-                AreaName = "<a href=" + FormatUrl.SellListByAreaUrl(aid.ToString()) + " title=" + dr["AreaName"].ToString() + "二手房>" + dr["AreaName"].ToString() + "二手房</a>";
-                SqlDataReader dr2 = RegionProvider.Region_GetRegionName(int.Parse(gid));
-                dr2.Read();
-                RegName = " > <a href=" + FormatUrl.SellListByRegionUrl(gid) + " title=" + dr2["RegionName"].ToString() + ">" + dr2["RegionName"].ToString() + "二手房</a> > ";
-                dr.Close();
-                dr2.Close(); dr2.Dispose();
-                dr.Dispose();
+                using (SqlDataReader dr = RegionProvider.Area_GetSingleDR(aid))
+                {
+                    dr.Read();
+                    string gid = dr["RegionID"].ToString();
+                    AreaName = "<a href=" + FormatUrl.SellListByAreaUrl(aid.ToString()) + " title=" + dr["AreaName"].ToString() + "二手房>" + dr["AreaName"].ToString() + "二手房</a>";
+                    using (SqlDataReader dr2 = RegionProvider.Region_GetRegionName(int.Parse(gid)))
+                    {
+                        dr2.Read();
+                        RegName = " > <a href=" + FormatUrl.SellListByRegionUrl(gid) + " title=" + dr2["RegionName"].ToString() + ">" + dr2["RegionName"].ToString() + "二手房</a> > ";
+                        dr.Close();
+                        dr2.Close(); dr2.Dispose();
+                        dr.Dispose();
+                    }
+                }
             }
             if (Request.QueryString["t"] != null)
             {
@@ -137,7 +143,7 @@ public partial class SellList : System.Web.UI.Page
                 else if (Request.QueryString["p"].ToString() == "200-10000")
                     Sub = " > 200万以上的二手房";
                 else
-                Sub = " > " + Request.QueryString["p"].ToString() + "万的二手房"; 
+                Sub = " > " + HttpUtility.HtmlEncode(Request.QueryString["p"].ToString()) + "万的二手房"; 
             }
             if (Request.QueryString["action"] != null && Request.QueryString["action"].ToString() == "today")
             {
@@ -828,10 +834,12 @@ public partial class SellList : System.Web.UI.Page
             }
             else if (Request.QueryString["KeyWord"] != null)
             {
-                SqlDataReader dr = SellProvider.GetCountsOfKeyWords(Request.QueryString["KeyWord"].ToString());
-                dr.Read();
-                AspNetPager1.RecordCount = int.Parse(dr[0].ToString());
-                dr.Dispose();
+                using (SqlDataReader dr = SellProvider.GetCountsOfKeyWords(Request.QueryString["KeyWord"].ToString()))
+                {
+                    dr.Read();
+                    AspNetPager1.RecordCount = int.Parse(dr[0].ToString());
+                    dr.Dispose();
+                }
             }
             else if (Request.QueryString["action"] != null && Request.QueryString["action"].ToString() == "today")
             {
@@ -1198,22 +1206,26 @@ public partial class SellList : System.Web.UI.Page
             if (Request.QueryString["RegionID"] != null && Request.QueryString.Count == 1)
             {
                 int RegionID = int.Parse(Request.QueryString["RegionID"].ToString());
-                SqlDataReader dr = RegionProvider.Region_GetRegionName(RegionID);
-                dr.Read();
-                PageTitle = cityName + dr["RegionName"].ToString() + "二手房信息,";
-                PageTitle += cityName + dr["RegionName"].ToString() + "房屋出售,";
-                PageTitle += dr["RegionName"].ToString() + "二手房";
-                dr.Close();dr.Dispose();
+                using (SqlDataReader dr = RegionProvider.Region_GetRegionName(RegionID))
+                {
+                    dr.Read();
+                    PageTitle = cityName + dr["RegionName"].ToString() + "二手房信息,";
+                    PageTitle += cityName + dr["RegionName"].ToString() + "房屋出售,";
+                    PageTitle += dr["RegionName"].ToString() + "二手房";
+                    dr.Close();dr.Dispose();
+                }
             }
             if (Request.QueryString["AreaID"] != null && Request.QueryString.Count == 1)
             {
                 int AreaID = int.Parse(Request.QueryString["AreaID"].ToString());
-                SqlDataReader dr = RegionProvider.Area_GetAreaNameByID(AreaID);
-                dr.Read();
-                PageTitle = cityName + dr["AreaName"].ToString() + "二手房信息,";
-                PageTitle += cityName + dr["AreaName"].ToString() + "房屋出售,";
-                PageTitle += dr["AreaName"].ToString() + "二手房";
-                dr.Close();dr.Dispose();
+                using (SqlDataReader dr = RegionProvider.Area_GetAreaNameByID(AreaID))
+                {
+                    dr.Read();
+                    PageTitle = cityName + dr["AreaName"].ToString() + "二手房信息,";
+                    PageTitle += cityName + dr["AreaName"].ToString() + "房屋出售,";
+                    PageTitle += dr["AreaName"].ToString() + "二手房";
+                    dr.Close();dr.Dispose();
+                }
             }
             if (Request.QueryString["t"] != null)
             {
@@ -1306,12 +1318,12 @@ public partial class SellList : System.Web.UI.Page
             }
             if (Request.QueryString["p"] != null)
             {
-                PageTitle = cityName + Request.QueryString["p"].ToString() + "万二手房出售信息,";
+                PageTitle = cityName + HttpUtility.HtmlEncode(Request.QueryString["p"].ToString()) + "万二手房出售信息,";
                 PageTitle += cityName + "二手房";
             }
             if (Request.QueryString["KeyWord"] != null)
             {
-                string key = Request.QueryString["KeyWord"].ToString();
+                string key = HttpUtility.HtmlEncode(Request.QueryString["KeyWord"].ToString());
                 PageTitle = cityName + key + "二手房信息,";
                 PageTitle += cityName + key + "房屋出售,";
                 PageTitle += cityName + "二手房";
