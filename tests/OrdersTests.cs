@@ -90,7 +90,7 @@ public class OrdersTests
         await a.Post("btnAdd", new() { ["tbagentscore"] = "500" });
 
         string text = Browser.Unique("广告");
-        string to = Browser.Site + "/Tips.aspx?ad=" + text;
+        string to = Browser.Site + "/Tips.aspx?ad=" + text + "&n=1";
         await b.Get("/Advertising/Default.aspx");
         Assert.Contains("customer.aspx?p=%e9%a6%96%e9%a1%b5&amp;po=A2", b.Html);
         await b.Get("/Advertising/customer.aspx?p=%e9%a6%96%e9%a1%b5&po=A2");
@@ -107,7 +107,7 @@ public class OrdersTests
 
         string home = await b.Get("/");
         Assert.Contains(text, home);
-        string link = Regex.Match(home, @"href=([^ >]*adclick.aspx\?id=" + id + "&to=[^>]*)>" + text).Groups[1].Value;
+        string link = Regex.Match(home, @"href=""([^""]*adclick.aspx\?id=" + id + @"&to=[^""]*)"">" + text).Groups[1].Value;
         await b.Get(link);
         Assert.Equal(to, b.Url.ToString());
         await a.Get("/fenvanex/ShowAD.aspx?ID=" + id);

@@ -14,8 +14,8 @@ public class AD
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
                     StringBuilder sb = new StringBuilder();
-                    sb.Append("<a target=_blank href=" + Common.GetSiteUrl() + "/adclick.aspx?id=" + dt.Rows[i]["ADID"].ToString() + "&to=");
-                    sb.Append(dt.Rows[i]["ADUrl"].ToString());
+                    sb.Append("<a target=_blank href=\"" + Common.GetSiteUrl() + "/adclick.aspx?id=" + dt.Rows[i]["ADID"].ToString() + "&to=");
+                    sb.Append(System.Uri.EscapeDataString(dt.Rows[i]["ADUrl"].ToString()) + "\"");
                     if (dt.Rows[i]["ADText"].ToString() != "")
                     {
                         sb.Append(">");
