@@ -14,7 +14,7 @@ public partial class AddRent_Anon : System.Web.UI.Page
 {
     public string Tip;
     public string TEMPTITLE;
-    private static string tempName;
+    private string tempName;
 	protected void Page_Load(object sender, EventArgs e)
 	{
 		if (!IsPostBack)
@@ -337,7 +337,7 @@ public partial class AddRent_Anon : System.Web.UI.Page
                     Directory.CreateDirectory(tempPath);//即使文件夹存在也不会出错
                     //从完整的路径+文件名中截取文件名
                     string temp = File1.PostedFile.FileName;
-                    string returnname = temp.Substring(temp.LastIndexOf("\\") + 1);
+                    string returnname = temp.Substring(temp.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
                     string temppath2 = Server.MapPath("~/uploads/rent/temp/");
                     string realpath = temppath2 + System.DateTime.Now.ToString("yyyyMMddhhmmss_") + returnname;
                     Common.ConvertImage(File1.PostedFile.InputStream, System.Drawing.Imaging.ImageFormat.Jpeg, realpath + ".jpg");
