@@ -101,8 +101,12 @@ public partial class shop_recomrent : System.Web.UI.Page
                 if (Request.QueryString["rentid"] != null)
                 {
                     long ID = long.Parse(Request.QueryString["rentid"].ToString());
+                    SqlDataReader dr = RentProvider.GetSingleRentOfTitleAndUID(ID);
+                    bool owner = dr.Read() && Common.GetCookie("UserLogin").ToString() == dr["LoginAcc"].ToString();
+                    dr.Close();
+                    dr.Dispose();
                     bool oldur = bool.Parse(Label1.Text);
-                    if(RentProvider.UpdateAgentRecom(ID,!oldur))
+                    if(owner && RentProvider.UpdateAgentRecom(ID,!oldur))
                     {
                         if (oldur)
                             {
@@ -120,8 +124,12 @@ public partial class shop_recomrent : System.Web.UI.Page
                 else if (Request.QueryString["sellid"] != null)
                 {
                     long ID = long.Parse(Request.QueryString["sellid"].ToString());
+                    SqlDataReader dr = SellProvider.GetSingleRentOfTitleAndUID(ID);
+                    bool owner = dr.Read() && Common.GetCookie("UserLogin").ToString() == dr["LoginAcc"].ToString();
+                    dr.Close();
+                    dr.Dispose();
                     bool oldur = bool.Parse(Label1.Text);
-                    if (SellProvider.UpdateAgentRecom(ID, !oldur))
+                    if (owner && SellProvider.UpdateAgentRecom(ID, !oldur))
                     {
                         if (oldur)
                         {
