@@ -20,7 +20,7 @@ public partial class pub : System.Web.UI.Page {
     private void LoadData() {
         try {
             if(Common.GetCookie("UserLogin") != "") {
-                SqlDataReader dr = UserProvider.GetUserType(Common.GetCookie("UserLogin").ToString());
+                using(SqlDataReader dr = UserProvider.GetUserType(Common.GetCookie("UserLogin").ToString())) {
                 dr.Read();
                 if(dr[0].ToString() == "True") {
                     this.imqg.ImageUrl = "images/graypubqg.gif";
@@ -35,6 +35,7 @@ public partial class pub : System.Web.UI.Page {
                 }
                 dr.Close();
                 dr.Dispose();
+                }
             } else {
                 this.imqg.ImageUrl = "images/pubqg2.gif";
                 QGUrl = FormatUrl.AddBuyUrl();
