@@ -215,7 +215,7 @@ public partial class ShowHouse : System.Web.UI.Page {
             if(Request.QueryString["HouseID"] != null) {
                 long id = long.Parse(Request.QueryString["HouseID"].ToString());
                 Updateclick(id);
-                SqlDataReader dr = LouPanProvider.GetSingle(id);
+                using(SqlDataReader dr = LouPanProvider.GetSingle(id)) {
                 dr.Read();
                 LPName = "<a href=" + FormatUrl.LouPanContentUrl(id.ToString()) + ">" + dr["LPName"].ToString() + "</a>";
                 LouPanName = dr["LPName"].ToString();
@@ -277,6 +277,7 @@ public partial class ShowHouse : System.Web.UI.Page {
 
                 dr.Close();
                 dr.Dispose();
+                }
             }else {
                 Response.Redirect(FormatUrl.LouPanHomeUrl());
             }
