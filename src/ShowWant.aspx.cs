@@ -52,7 +52,7 @@ public partial class ShowWant : System.Web.UI.Page {
             if(Request.QueryString["QZID"] != null) {
                 long qzid = long.Parse(Request.QueryString["QZID"].ToString());
                 UpdateInfoClicked(qzid);
-                SqlDataReader dr = QiuZuProvider.GetSingle(qzid);
+                using(SqlDataReader dr = QiuZuProvider.GetSingle(qzid)) {
                 dr.Read();
                 Region = dr["Region"].ToString();
                 HuXing = dr["HuXing"].ToString();
@@ -79,6 +79,7 @@ public partial class ShowWant : System.Web.UI.Page {
                 PageTitle = HouseTitle;
                 dr.Close();
                 dr.Dispose();
+                }
             }
            
         } catch {
