@@ -195,7 +195,7 @@ public partial class MyAffiche : System.Web.UI.Page
                     //取得选中的文件名
                     string myFileName = File1.PostedFile.FileName;
                     //创建最终文件名称
-                    string locFileName = myFileName.Substring(myFileName.LastIndexOf("\\") + 1);
+                    string locFileName = myFileName.Substring(myFileName.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
                     //创建原始上传文件路径 ---AgentPics\temp\ + yyyyMMddhhmmss_originalfile.jpg
                     string upFilTotal = Server.MapPath("~/AgentPics/temp/") + DateTime.Now.ToString("yyyyMMddhhmmss_") + locFileName;
                     //从客户端读取上传的文件
@@ -211,6 +211,7 @@ public partial class MyAffiche : System.Web.UI.Page
                         //清空文件流
                         File1.PostedFile.InputStream.Dispose();
                         File1.PostedFile.InputStream.Close();
+                        File.Copy(upFilTotal + ".jpg", dirs + dbPrePath + ".jpg", true);
                         //删除原始文件
                         File.Delete(upFilTotal + ".jpg");
                         //要修改的压缩路径
