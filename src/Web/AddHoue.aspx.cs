@@ -82,9 +82,10 @@ public partial class AddHouse : System.Web.UI.Page
     }
     private string IsHouseExist(string uname)
     {
+        SqlDataReader read = null;
         try
         {
-            SqlDataReader read = LouPanProvider.ValidateLouPanIsExist(uname);
+            read = LouPanProvider.ValidateLouPanIsExist(uname);
             read.Read();
             string istrue = read[0].ToString();
             read.Close(); read.Dispose();
@@ -93,6 +94,10 @@ public partial class AddHouse : System.Web.UI.Page
         catch
         {
             return "";
+        }
+        finally
+        {
+            if (read != null) { read.Close(); read.Dispose(); }
         }
     }
     private void LoadRegion()
