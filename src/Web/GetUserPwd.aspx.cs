@@ -49,7 +49,9 @@ public partial class GetUserPwd : System.Web.UI.Page
                     m.ContentType = "text/html";
 
                     m.Charset = "gb2312";
-                    if (m.Send(read["EmailSMTP"].ToString(), false))
+                    bool sent = m.Send(read["EmailSMTP"].ToString(), false);
+                    read.Close(); read.Dispose();
+                    if (sent)
                     {
                         //success
                         Response.Redirect("Tips.aspx?flag=gps");
@@ -58,7 +60,6 @@ public partial class GetUserPwd : System.Web.UI.Page
                     {
                         Response.Redirect("Tips.aspx?flag=gpf");
                     }
-                    read.Close(); read.Dispose();
             }
         }
         catch
