@@ -28,11 +28,19 @@ public partial class ShowAffiche : System.Web.UI.Page
             {
                 int id = int.Parse(Request.QueryString["id"].ToString());
                 SqlDataReader dtread = SiteAfficheProvider.GetSingle(id);
-                dtread.Read();
-                this.adddate = dtread["AddDate"].ToString();
-                this.lbltitle.Text = dtread["Title"].ToString();
-                content = dtread["Content"].ToString();
-                dtread.Close(); dtread.Dispose();
+                try
+                {
+                    if (dtread.Read())
+                    {
+                        this.adddate = dtread["AddDate"].ToString();
+                        this.lbltitle.Text = dtread["Title"].ToString();
+                        content = dtread["Content"].ToString();
+                    }
+                }
+                finally
+                {
+                    dtread.Close(); dtread.Dispose();
+                }
 
             }
         }
