@@ -93,7 +93,7 @@ public partial class AgentCenterLeft : System.Web.UI.UserControl
                     Degree = "类型：" + Common.FilterAgentDegree(dr["AgentScore"].ToString());                    
                     //网店信息
                     SqlDataReader shopdr = ShopProvider.GetShopByUserID(userid);
-                    shopdr.Read();
+                    bool hasShop = shopdr.Read();
                     QG = "<a href=MyAffiche.aspx>网店设置</a>";
                     FBQG = "&nbsp;";
 
@@ -102,7 +102,7 @@ public partial class AgentCenterLeft : System.Web.UI.UserControl
 
                     Affiche = "<a href=MyWT.aspx>委托信息</a> (" + Common.GetUserWTCounts(userid) + ")";
 
-                    SPic = shopdr["SPic"].ToString();
+                    SPic = hasShop ? shopdr["SPic"].ToString() : "images/agentphoto.gif";
 
                     shopdr.Dispose();
                 }
