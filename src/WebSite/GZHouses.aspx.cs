@@ -273,7 +273,7 @@ public partial class GZHouses : System.Web.UI.Page
 
             if (Request.QueryString["kw"] != null)
             {
-                RegName = "&nbsp;>&nbsp;搜索 <font color=red><b>" + Server.UrlDecode(Request.QueryString["kw"].ToString())  + "</b></font> ";
+                RegName = "&nbsp;>&nbsp;搜索 <font color=red><b>" + Server.HtmlEncode(Server.UrlDecode(Request.QueryString["kw"].ToString()))  + "</b></font> ";
                 RegName = RegName + "共找到 " + dt.Rows.Count.ToString() + " 条信息";
             }
             dt.Dispose();
