@@ -199,7 +199,8 @@ public partial class ShowAsk : System.Web.UI.Page
                 }
                 else
                 {
-
+                    dr.Close();
+                    dr.Dispose();
                 }
             }
 
@@ -283,7 +284,7 @@ public partial class ShowAsk : System.Web.UI.Page
     {
         if (uid == "0" && uip != "")
         {
-            return uip.Substring(0, uip.LastIndexOf(".")) + ".*";
+            return uip.Substring(0, uip.LastIndexOfAny(new char[] { '.', ':' }) + 1) + "*";
         }
         else
             return ReturnLoginAcc(uid);
