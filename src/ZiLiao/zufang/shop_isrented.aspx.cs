@@ -100,6 +100,12 @@ public partial class shop_isrented : System.Web.UI.Page
                 if (Request.QueryString["rentid"] != null)
                 {
                     long tempid = long.Parse(Request.QueryString["rentid"].ToString());
+                    System.Data.SqlClient.SqlDataReader tdr = RentProvider.GetSingleRentOfTitleAndUID(tempid);
+                    bool owner = tdr.Read() && Common.GetCookie("UserLogin").ToString() == tdr["LoginAcc"].ToString();
+                    tdr.Close();
+                    tdr.Dispose();
+                    if (!owner)
+                        return;
                     bool yesno = bool.Parse(Label1.Text);
                     if (RentProvider.UpdateIsHired(tempid, !yesno))
                     {
@@ -118,6 +124,12 @@ public partial class shop_isrented : System.Web.UI.Page
                 else if (Request.QueryString["sellid"] != null)
                 {
                     long tempid = long.Parse(Request.QueryString["sellid"].ToString());
+                    System.Data.SqlClient.SqlDataReader tdr = SellProvider.GetSingleRentOfTitleAndUID(tempid);
+                    bool owner = tdr.Read() && Common.GetCookie("UserLogin").ToString() == tdr["LoginAcc"].ToString();
+                    tdr.Close();
+                    tdr.Dispose();
+                    if (!owner)
+                        return;
                     bool yesno = bool.Parse(Label1.Text);
                     if (SellProvider.UpdateIsSelled(tempid, !yesno))
                     {
