@@ -96,6 +96,7 @@ public class MembersTests
         var b = new Browser();
         await Login(b, acc, "wrongpw1");
         Assert.Contains("flag=lerror", b.Url.ToString());
+        Assert.Contains("<a href=\"/UserLogin.aspx\">返回上一页</a>", b.Html);   // back to the form the login came from
         Assert.Equal("", Cookie(b, "UserLogin"));
     }
 

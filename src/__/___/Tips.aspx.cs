@@ -19,6 +19,28 @@ public partial class Tips : System.Web.UI.Page
     }
 
 
+    private string SafeFromUrl(string url, string fallback)
+    {
+        Uri uri;
+        if (string.IsNullOrEmpty(url) || url.StartsWith("//") || url.StartsWith("/\\") || url.StartsWith("\\"))
+            return fallback;
+        foreach (char c in url)
+        {
+            if (char.IsControl(c))
+                return fallback;
+        }
+        if (Uri.TryCreate(url, UriKind.Relative, out uri))
+            return url;
+        if (Uri.TryCreate(url, UriKind.Absolute, out uri) && (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps) && string.Equals(uri.Host, Request.Url.Host, StringComparison.OrdinalIgnoreCase))
+            return url;
+        return fallback;
+    }
+
+    private string FromHref()
+    {
+        return HttpUtility.HtmlAttributeEncode(SafeFromUrl(Request.QueryString["from"].ToString(), "javascript:history.back();"));
+    }
+
     private void LoadData()
     {
         if (Request.QueryString["flag"] != null)
@@ -35,7 +57,7 @@ public partial class Tips : System.Web.UI.Page
                         Msg += Common.AutoRedirectMsg(3);
                         if (Request.QueryString["from"] != null)
                         {
-                            Common.RedirectPage(Request.QueryString["from"].ToString(), 3);
+                            Common.RedirectPage(SafeFromUrl(Request.QueryString["from"].ToString(), FormatUrl.AgentHomeUrl()), 3);
                         }
                         else
                         {
@@ -62,7 +84,7 @@ public partial class Tips : System.Web.UI.Page
                             }
                             else
                             {
-                                Common.RedirectPage(Request.QueryString["from"].ToString(), 1);
+                                Common.RedirectPage(SafeFromUrl(Request.QueryString["from"].ToString(), FormatUrl.HomeUrl()), 1);
                             }
                         }
                         else
@@ -75,7 +97,7 @@ public partial class Tips : System.Web.UI.Page
                         Msg += "请选择操作<br>";
                         if (Request.QueryString["from"] != null)
                         {
-                            Msg += "<a href=" + Request.QueryString["from"].ToString() + ">返回上一页</a>";
+                            Msg += "<a href=\"" + FromHref() + "\">返回上一页</a>";
                         }
                         Msg += "<a href=" + FormatUrl.LoginUrl() + ">回到登录页面</a>";
                         break;
@@ -280,7 +302,7 @@ public partial class Tips : System.Web.UI.Page
                         Msg += Common.AutoRedirectMsg(3);
                         if (Request.QueryString["from"] != null)
                         {
-                            Common.RedirectPage(Request.QueryString["from"].ToString(), 3);
+                            Common.RedirectPage(SafeFromUrl(Request.QueryString["from"].ToString(), FormatUrl.HomeUrl()), 3);
                         }
                         break;
                     case "aarfai":
@@ -289,7 +311,7 @@ public partial class Tips : System.Web.UI.Page
                         Msg += "<a href=" + FormatUrl.GetFeedBackUrl() + ">给网站留言报告</a>&nbsp;";
                         if (Request.QueryString["from"] != null)
                         {
-                            Msg += "<a href=" + Request.QueryString["from"].ToString() + ">返回上一页</a>";
+                            Msg += "<a href=\"" + FromHref() + "\">返回上一页</a>";
                         }
                         break;
                     #endregion
@@ -307,7 +329,7 @@ public partial class Tips : System.Web.UI.Page
                         Msg += "<a href=" + FormatUrl.GetFeedBackUrl() + ">给网站留言报告</a>&nbsp;";
                         if (Request.QueryString["from"] != null)
                         {
-                            Msg += "<a href=" + Request.QueryString["from"].ToString() + ">返回上一页</a>";
+                            Msg += "<a href=\"" + FromHref() + "\">返回上一页</a>";
                         }
                         break;
                     #endregion
@@ -316,7 +338,7 @@ public partial class Tips : System.Web.UI.Page
                         Msg = "您的评论已提交，请选择操作<br>";
                         if (Request.QueryString["from"] != null)
                         {
-                            Msg += "<a href=" + Request.QueryString["from"].ToString() + ">返回上一页</a>";
+                            Msg += "<a href=\"" + FromHref() + "\">返回上一页</a>";
                         }
                         Msg += " <a href=" + FormatUrl.RentHomeUrl() + ">回到租房列表</a>";
                         break;
@@ -326,7 +348,7 @@ public partial class Tips : System.Web.UI.Page
                         Msg += "<a href=" + FormatUrl.GetFeedBackUrl() + ">给网站留言报告</a>&nbsp;";
                         if (Request.QueryString["from"] != null)
                         {
-                            Msg += "<a href=" + Request.QueryString["from"].ToString() + ">返回上一页</a>";
+                            Msg += "<a href=\"" + FromHref() + "\">返回上一页</a>";
                         }
                         break;
                     #endregion
@@ -335,7 +357,7 @@ public partial class Tips : System.Web.UI.Page
                         Msg = "您的评论已提交，请选择操作<br>";
                         if (Request.QueryString["from"] != null)
                         {
-                            Msg += "<a href=" + Request.QueryString["from"].ToString() + ">返回上一页</a>";
+                            Msg += "<a href=\"" + FromHref() + "\">返回上一页</a>";
                         }
                         Msg += " <a href=" + FormatUrl.SellHomeUrl() + ">回到二手房列表</a>";
                         break;
@@ -345,7 +367,7 @@ public partial class Tips : System.Web.UI.Page
                         Msg += "<a href=" + FormatUrl.GetFeedBackUrl() + ">给网站留言报告</a>&nbsp;";
                         if (Request.QueryString["from"] != null)
                         {
-                            Msg += "<a href=" + Request.QueryString["from"].ToString() + ">返回上一页</a>";
+                            Msg += "<a href=\"" + FromHref() + "\">返回上一页</a>";
                         }
                         break;
                     #endregion
@@ -368,7 +390,7 @@ public partial class Tips : System.Web.UI.Page
                         Msg = "您的评论已提交，请选择操作<br>";
                         if (Request.QueryString["from"] != null)
                         {
-                            Msg += "<a href=" + Request.QueryString["from"].ToString() + ">返回上一页</a>";
+                            Msg += "<a href=\"" + FromHref() + "\">返回上一页</a>";
                         }
                         Msg += " <a href=" + FormatUrl.LouPanHomeUrl() + ">回到楼盘首页</a>";
                         break;
@@ -378,7 +400,7 @@ public partial class Tips : System.Web.UI.Page
                         Msg += "<a href=" + FormatUrl.GetFeedBackUrl() + ">给网站留言报告</a>&nbsp;";
                         if (Request.QueryString["from"] != null)
                         {
-                            Msg += "<a href=" + Request.QueryString["from"].ToString() + ">返回上一页</a>";
+                            Msg += "<a href=\"" + FromHref() + "\">返回上一页</a>";
                         }
                         break;
                     #endregion
