@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
@@ -41,8 +42,16 @@ public partial class BBS_CateList : System.Web.UI.Page
         else if ((Request.QueryString["Sid"] != null) && (Request.QueryString.Count == 1))
         {
             string sidText = Request.QueryString["Sid"].ToString();
-            sid = int.Parse(sidText);
+            if (!int.TryParse(sidText, out sid))
+            {
+                throw new HttpException(404, "Not Found");
+            }
             DataTable dt = BBSSubClassProvider.GetSingle(sid);
+            if (dt.Rows.Count == 0)
+            {
+                dt.Dispose();
+                throw new HttpException(404, "Not Found");
+            }
             string cida = dt.Rows[0]["Cid"].ToString();
             dt.Dispose();
             ClassName = "<a href=" + FormatUrl.BBSClassUrl(cida) + ">" + GetClassNameByCid(
