@@ -36,12 +36,14 @@ public partial class admin_AddLouPan : System.Web.UI.Page
     {
         try
         {
-            SqlDataReader rs = LouPanProvider.ValidateLouPanIsExist(uname);
-            rs.Read();
-            string n = rs[0].ToString();
-            rs.Close();
-            rs.Dispose();
-            return n;
+            using (SqlDataReader rs = LouPanProvider.ValidateLouPanIsExist(uname))
+            {
+                rs.Read();
+                string n = rs[0].ToString();
+                rs.Close();
+                rs.Dispose();
+                return n;
+            }
         }
         catch
         {
