@@ -21,6 +21,7 @@ public class admin_Sell_SearchRecord : System.Web.UI.Page
         if(Common.GetCookie("AdminLogin")=="")
         {
             Response.Write("<script>parent.location.href='login.aspx'</script>");
+            Response.End();
         }
         else
         {
