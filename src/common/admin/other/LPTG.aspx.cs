@@ -125,7 +125,7 @@ public partial class admin_LPTG : System.Web.UI.Page
         if (TGProvider.DeleteTG(id))
         {
             Label2.Text = Common.DelMsg(true);
-            BindGrid();
+            RebindGrid();
         }
         else
         {
@@ -143,7 +143,16 @@ public partial class admin_LPTG : System.Web.UI.Page
     protected void dg_PageIndexChanged(object source, DataGridPageChangedEventArgs e)
     {
         dg.CurrentPageIndex = e.NewPageIndex;
-        BindGrid();
+        RebindGrid();
+    }
+    private void RebindGrid()
+    {
+        if (Request.QueryString["action"] != null && Request.QueryString["action"].ToString() != "all")
+            LoadQuery();
+        else if (Request.QueryString["lpid"] != null)
+            LoadByLPID();
+        else
+            BindGrid();
     }
     protected void Button1_Click(object sender, EventArgs e)
     {
@@ -155,6 +164,6 @@ public partial class admin_LPTG : System.Web.UI.Page
                 TGProvider.DeleteTG(Convert.ToInt32(dg.DataKeys[i].ToString()));
             }
         }
-        BindGrid();
+        RebindGrid();
     }
 }
