@@ -39,6 +39,8 @@ public partial class AddQiuZu : System.Web.UI.Page
                 Response.Redirect("Tips.aspx?flag=nopqz");
                 return;
             }
+            dr.Close();
+            dr.Dispose();
         }
         catch
         { }
@@ -152,6 +154,15 @@ public partial class AddQiuZu : System.Web.UI.Page
                 if (Request.QueryString["ID"] != null)
                 {
                     long qzid = long.Parse(Request.QueryString["ID"].ToString());
+                    System.Data.SqlClient.SqlDataReader odr = QiuZuProvider.GetSingle(qzid);
+                    bool owned = odr.Read() && odr["UserID"].ToString() == userid.ToString();
+                    odr.Close();
+                    odr.Dispose();
+                    if (!owned)
+                    {
+                        Response.Redirect(FormatUrl.MyAgentCenterQiuZu());
+                        return;
+                    }
                     bool isaudited = bool.Parse(lblisaudited.Text);
                     bool isrecom = bool.Parse(lblisrecom.Text);
                     long clicked = long.Parse(lblclicked.Text);
