@@ -60,6 +60,11 @@ public class fenvanex_LouPan_View : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Common.GetCookie("AdminLogin") == "")
+        {
+            Response.Write("<script>parent.location.href='login.aspx'</script>");
+            Response.End();
+        }
         if (!IsPostBack)
         {
             LoadDDL();
@@ -438,7 +443,7 @@ public class fenvanex_Link_View : System.Web.UI.Page
         if (Common.GetCookie("AdminLogin") == "")
         {
             Response.Write("<script>parent.location.href='login.aspx'</script>");
-
+            Response.End();
         }
         else
         {
@@ -545,6 +550,11 @@ public class fenvanex_LouPanPic_View : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Common.GetCookie("AdminLogin") == "")
+        {
+            Response.Write("<script>parent.location.href='login.aspx'</script>");
+            Response.End();
+        }
         if (!IsPostBack)
         {
             LoadData();
@@ -670,7 +680,7 @@ public class admin_AdInfo : System.Web.UI.Page
         if (Common.GetCookie("AdminLogin") == "")
         {
             Response.Write("<script>parent.location.href='login.aspx'</script>");
-
+            Response.End();
         }
         else
         {
