@@ -25,6 +25,7 @@ public class fenvanex_AgentShops : System.Web.UI.Page
         if(Common.GetCookie("AdminLogin")=="")
         {
             Response.Write("<script>parent.location.href='login.aspx'</script>");
+            Response.End();
         }
         else
         {
