@@ -14,6 +14,7 @@ public partial class fenvanex_Links : System.Web.UI.Page
         if (Common.GetCookie("AdminLogin") == "")
         {
             Response.Write("<script>parent.location.href='login.aspx'</script>");
+            Response.End();
             return;
         }
         if (!IsPostBack)
