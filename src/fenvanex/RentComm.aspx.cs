@@ -20,6 +20,7 @@ public class fenvanex_RentComm : System.Web.UI.Page
         if(Common.GetCookie("AdminLogin")=="")
         {
             Response.Write("<script>parent.location.href='login.aspx'</script>");
+            Response.End();
         }
         else
         {
@@ -34,6 +35,11 @@ public class fenvanex_RentComm : System.Web.UI.Page
     private void Bind()
     {
         DataTable dt=CommentProvider.GetAll();
+        int pages=(dt.Rows.Count+dg.PageSize-1)/dg.PageSize;
+        if(dg.CurrentPageIndex>0 && dg.CurrentPageIndex>=pages)
+        {
+            dg.CurrentPageIndex=Math.Max(pages-1,0);
+        }
         dg.DataSource=dt.DefaultView;
 		dg.DataBind();
 		dt.Dispose();
