@@ -32,6 +32,7 @@ public class fenvanex_Shop_View : System.Web.UI.Page
         if(Common.GetCookie("AdminLogin")=="")
         {
             Response.Write("<script>parent.location.href='login.aspx'</script>");
+            Response.End();
         }
         else
         {
