@@ -30,6 +30,7 @@ public class fenvanex_SiteUsers : System.Web.UI.Page
         if(Common.GetCookie("AdminLogin")=="")
         {
             Response.Write("<script>parent.location.href='login.aspx'</script>");
+            Response.End();
         }
         else
         {
