@@ -14,6 +14,7 @@ public partial class admin_AD_View : System.Web.UI.Page
         if (Common.GetCookie("AdminLogin") == "")
         {
             Response.Write("<script>parent.location.href='login.aspx'</script>");
+            Response.End();
         }
         else
         {
@@ -92,7 +93,7 @@ public partial class admin_AD_View : System.Web.UI.Page
             if (cbispay.Checked) ispay = true; else ispay = false;
             string url = tbadurl.Text.Trim();
             string text = "";
-            if (tbadtext.Text.Trim() != "") text = tbadtext.Text.Trim().Replace("\n", "<br>").Replace(" ", "&nbsp;").Replace("<", "").Replace(">", ""); else text = "";
+            if (tbadtext.Text.Trim() != "") text = tbadtext.Text.Trim().Replace("<", "").Replace(">", "").Replace("\n", "<br>").Replace(" ", "&nbsp;"); else text = "";
             int numberofcontacted = 0;
             int pageposition = int.Parse(dlposition.SelectedValue);
             string picurl = "";
