@@ -15,6 +15,7 @@ using System.Web.UI.HtmlControls;
             if (Common.GetCookie("AdminLogin") == "")
             {
                 Response.Write("<script>parent.location.href='login.aspx'</script>");
+                Response.End();
             }
             else
             {
@@ -28,6 +29,11 @@ using System.Web.UI.HtmlControls;
         private void BindAll()
         {
             DataTable dt = FBProvider.GetAll();
+            int pageCount = (dt.Rows.Count + dg.PageSize - 1) / dg.PageSize;
+            if (dg.CurrentPageIndex > 0 && dg.CurrentPageIndex >= pageCount)
+            {
+                dg.CurrentPageIndex = Math.Max(pageCount - 1, 0);
+            }
             dg.DataSource = dt.DefaultView;
             dg.DataBind();
             dt.Dispose();
