@@ -15,6 +15,7 @@ using System.Web.UI.HtmlControls;
             if (Common.GetCookie("AdminLogin") == "")
             {
                 Response.Write("<script>parent.location.href='login.aspx'</script>");
+                Response.End();
             }
             else
             {
