@@ -16,7 +16,7 @@ public partial class logout : System.Web.UI.Page
             {
                 string ip = Request.UserHostAddress;
 
-                    if (UpdateIP(ip, Common.GetCookie("UserLogin").ToString(), DateTime.Now.ToString()))
+                    UpdateIP(ip, Common.GetCookie("UserLogin").ToString(), DateTime.Now.ToString());
                 {
                     Session["UserLogin"] = null;
                     //注消cookies
