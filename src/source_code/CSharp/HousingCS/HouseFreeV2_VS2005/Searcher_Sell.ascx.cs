@@ -54,9 +54,9 @@ public partial class Searcher_Sell : System.Web.UI.UserControl
                 || Request.QueryString["Words"] != null
                 || Request.QueryString["RegionID"] != null)
             {
-                this.ddlsellprice.Text = Server.UrlDecode(Request.QueryString["SellPrice"].ToString()); ;
-                this.ddlselldate.Text = Server.UrlDecode(Request.QueryString["SellDate"].ToString());
-                this.tbsellkeyword.Text = Server.UrlDecode(Request.QueryString["Words"].ToString());
+                this.ddlsellprice.Text = Server.UrlDecode(Request.QueryString["SellPrice"]); ;
+                this.ddlselldate.Text = Server.UrlDecode(Request.QueryString["SellDate"]);
+                this.tbsellkeyword.Text = Server.UrlDecode(Request.QueryString["Words"]);
                 this.ddlRegion.SelectedValue = Request.QueryString["RegionID"].ToString();
             }
 
