@@ -16,6 +16,7 @@ public partial class fenvanex_RentInfo : System.Web.UI.Page
         if (Common.GetCookie("AdminLogin") == "")
         {
             Response.Write("<script>parent.location.href='login.aspx'</script>");
+            Response.End();
             return;
         }
         if (!IsPostBack)

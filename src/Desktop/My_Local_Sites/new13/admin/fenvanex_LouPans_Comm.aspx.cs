@@ -14,6 +14,7 @@ public partial class fenvanex_LouPans_Comm : System.Web.UI.Page
         if (Common.GetCookie("AdminLogin") == "")
         {
             Response.Write("<script>parent.location.href='login.aspx'</script>");
+            Response.End();
         }
         else
         {
