@@ -12,6 +12,11 @@ public partial class admin_siteAffiches : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Common.GetCookie("AdminLogin") == "")
+        {
+            Response.Write("<script>parent.location.href='login.aspx'</script>");
+            Response.End();
+        }
         if (!IsPostBack)
         {
             BindGrid();

@@ -11,6 +11,11 @@ public partial class admin_BBS_Settings : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Common.GetCookie("AdminLogin") == "")
+        {
+            Response.Write("<script>parent.location.href='login.aspx'</script>");
+            Response.End();
+        }
         if (!IsPostBack)
         {
             LoadData();

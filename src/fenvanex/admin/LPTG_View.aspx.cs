@@ -13,6 +13,11 @@ using System.Web.UI.HtmlControls;
      
         protected void Page_Load(object sender, EventArgs e)
         {
+            if (Common.GetCookie("AdminLogin") == "")
+            {
+                Response.Write("<script>parent.location.href='login.aspx'</script>");
+                Response.End();
+            }
             if (!IsPostBack)
             {
                 BindGrid();
