@@ -494,7 +494,7 @@ public partial class AddSell : System.Web.UI.Page
                     System.IO.Directory.CreateDirectory(uploadDir2);
 
                     string fullPath = File1.PostedFile.FileName;
-                    string UploadFileName = fullPath.Substring(fullPath.LastIndexOf("\\") + 1);
+                    string UploadFileName = fullPath.Substring(fullPath.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
                     //生成原始相片
                     string strTempDirectory = Server.MapPath("~/uploads/sell/temp/");
                     string homeImagePathName = strTempDirectory + System.DateTime.Now.ToString("yyyyMMddhhmmss_") +

@@ -227,7 +227,7 @@ public partial class admin_AddNews : System.Web.UI.Page
                     string savedir1 = Server.MapPath("~/") + savedir + "/" + year + "/" + month + "/";
                     Directory.CreateDirectory(savedir1);
                     string pic = File1.PostedFile.FileName;
-                    string[] pics = pic.Split('\\');
+                    string[] pics = pic.Split('\\', '/');
                     int picslength = pics.Length;
                     pic = pics[picslength - 1];
                     string pic2temp = Server.MapPath("~/uploads/news/temp/") + DateTime.Now.ToString("yyyyMMddhhmmss_") + pic;

@@ -432,7 +432,7 @@ public partial class admin_AddLouPan_Pic : System.Web.UI.Page
                 System.IO.Directory.CreateDirectory(spath);
 
                 string f1 = File1.PostedFile.FileName;
-                string fileName = f1.Substring(f1.LastIndexOf("\\") + 1);
+                string fileName = f1.Substring(f1.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
 
                 //上传文件临时目录
                 string tmpSPath = Server.MapPath("~/uploads/loupan" + hxdbpath + "/temp/");
