@@ -176,6 +176,15 @@ public partial class AddBuy : System.Web.UI.Page
                 if (Request.QueryString["ID"] != null)
                 {
                     long qgid = long.Parse(Request.QueryString["ID"].ToString());
+                    SqlDataReader odr = BuyProvider.GetSingle(qgid);
+                    bool owned = odr.Read() && odr["UserID"].ToString() == userid.ToString();
+                    odr.Close();
+                    odr.Dispose();
+                    if (!owned)
+                    {
+                        Response.Redirect(FormatUrl.MyAgentCenterBuy());
+                        return;
+                    }
                     bool isaudited = bool.Parse(lblisaudited.Text);
                     bool isrecom = bool.Parse(lblisrecom.Text);
                     long clicked = long.Parse(lblclicked.Text);

@@ -371,7 +371,11 @@ public partial class AddSell : System.Web.UI.Page
     {
         try
         {
-            return SellProvider.Update(GetObj());
+            SqlDataReader odr = SellProvider.GetSingle(long.Parse(Request.QueryString["ID"].ToString()));
+            bool owned = odr.Read() && odr["UserID"].ToString() == GetUserID().ToString();
+            odr.Close();
+            odr.Dispose();
+            return owned && SellProvider.Update(GetObj());
         }
         catch
         {

@@ -485,7 +485,11 @@ public class AddRent : System.Web.UI.Page
     {
         try
         {
-            return RentProvider.UpdateRent(GetObj());
+            SqlDataReader odr = RentProvider.GetSingleRent(long.Parse(Request.QueryString["ID"].ToString()));
+            bool owned = odr.Read() && odr["UserID"].ToString() == GetUserID().ToString();
+            odr.Close();
+            odr.Dispose();
+            return owned && RentProvider.UpdateRent(GetObj());
         }
         catch
         {
