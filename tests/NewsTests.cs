@@ -33,7 +33,7 @@ public class NewsTests
     {
         await member.Get("/AddAsk.aspx");
         await member.Post(null, new() { ["ddlclass"] = cid }, eventTarget: "ddlclass");
-        string html = await member.Post("btnok", new() { ["tbtitle"] = title, ["ddlsubclass"] = sid, ["tbcontent"] = "请问" + title });
+        string html = await member.Post("btnok", new() { ["tbtitle"] = title, ["ddlsubclass"] = sid, ["tbcontent"] = "请问\n" + title });
         Assert.Contains("MyAsk.aspx", member.Url.AbsolutePath);
         return Match(html, @"ShowAsk.aspx\?AskID=(\d+)'>" + title);
     }
@@ -111,10 +111,11 @@ public class NewsTests
 
         var visitor = new Browser();
         string answer = Browser.Unique("答");
-        await Answer(visitor, id, answer);
+        await Answer(visitor, id, "好问题\n" + answer);
         Assert.Contains("flag=aarsu", visitor.Url.Query);
         string html = await visitor.Get("/ShowAsk.aspx?AskID=" + id);
-        Assert.Contains(answer, html);
+        Assert.Contains("请问<br>" + title, html);   // line breaks of the question and the answer stay line breaks
+        Assert.Contains("好问题<br>" + answer, html);
         Assert.Contains(".*", html); // the anonymous answerer is shown by the masked IP
         Assert.Contains(Directory.GetFiles(Browser.MailDir, "*.eml"),
             f => { string m = File.ReadAllText(f); return m.Contains("To: " + acc + "@example.com"); });

@@ -52,7 +52,7 @@ public class AddAsk : System.Web.UI.Page
         long uid = long.Parse(dr["UserID"].ToString());
         string email = dr["Email"].ToString();
         dr.Close();
-        string content = Common.FilterDanger(tbcontent.Text.Trim().Replace("\n", "<br>"));
+        string content = Common.FilterDanger(tbcontent.Text.Trim()).Replace("\n", "<br>");
         bool isaudited = Common.GetIsAuditedInfo() != "yes";
         if (NewsProvider.Add(tbtitle.Text.Trim(), content, int.Parse(ddlclass.SelectedValue), int.Parse(ddlsubclass.SelectedValue),
             0, DateTime.Now, isaudited, false, uid, Request.UserHostAddress, email, false, 0, 0, true, "", "", "", false))

@@ -385,7 +385,7 @@ public partial class ShowAsk : System.Web.UI.Page
 
             long nid = long.Parse(Request.QueryString["AskID"].ToString());
 
-            string jcontent = Common.FilterDanger(tbReplyContent.Text.Trim().Replace(" ", "&nbsp;").Replace("\n", "<br>"));
+            string jcontent = Common.FilterDanger(tbReplyContent.Text.Trim()).Replace(" ", "&nbsp;").Replace("\n", "<br>");
             DateTime adate = DateTime.Now;
             bool isaudited = true;
             bool isbest = false;

@@ -42,9 +42,9 @@ public partial class ShopSendMsg : System.Web.UI.Page
             if (Request.QueryString["UserID"] != null)
             {
                 string uemail = tbmail.Text.Trim();
-                string umsg = Common.FilterDanger(tbmsg.Text.Trim()
+                string umsg = Common.FilterDanger(tbmsg.Text.Trim())
                     .Replace(" ", "&nbsp")
-                    .Replace("\n", "<br>"));
+                    .Replace("\n", "<br>");
                 DateTime adate = System.DateTime.Now;
                 long uid = long.Parse(Request.QueryString["UserID"].ToString());
                 bool isread = false;

@@ -16,7 +16,7 @@ public partial class AgentWT : System.Web.UI.UserControl
         try
         {
             DoSubmint(long.Parse(Request.QueryString["UserID"].ToString()), tbname.Text.Trim(), tbtel.Text.Trim(), tbmail.Text.Trim(), tbregions.Text.Trim(), tbprice.Text.Trim(),
-                Common.FilterDanger(tbcontent.Text.Trim().Replace(" ", "&nbsp").Replace("\n", "<br>")), System.DateTime.Now, false);
+                Common.FilterDanger(tbcontent.Text.Trim()).Replace(" ", "&nbsp").Replace("\n", "<br>"), System.DateTime.Now, false);
         }
         catch
         {
