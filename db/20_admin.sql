@@ -1,4 +1,4 @@
--- Admin console (issue 4): the Admin table with the AdminProvider procedures and the seed admin account
+-- Admin console: the Admin table with the AdminProvider procedures and the seed admin account
 -- (admin / admin888), the FeedBack table (FBProvider) and the Links table (LinkProvider).
 
 DROP TABLE IF EXISTS Admin;

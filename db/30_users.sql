@@ -1,4 +1,4 @@
--- Members (issue 5): the Users table and the UserProvider procedures
+-- Members: the Users table and the UserProvider procedures
 DROP TABLE IF EXISTS Users;
 CREATE TABLE Users (
   UserID BIGINT AUTO_INCREMENT PRIMARY KEY,

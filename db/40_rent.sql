@@ -1,4 +1,4 @@
--- Rentals (issue 6): the Rent table, its comments and recorded search keywords,
+-- Rentals: the Rent table, its comments and recorded search keywords,
 -- with the procedures of RentProvider, CommentProvider (rent comments) and SearchRecordProvider.
 -- Public lists show audited listings only, newest first; the admin lists show every listing.
 

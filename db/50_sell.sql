@@ -1,4 +1,4 @@
--- Second-hand sales (issue 7): the Sell table and the SellProvider procedures (Sell_*),
+-- Second-hand sales: the Sell table and the SellProvider procedures (Sell_*),
 -- Sell_Comments (SellCommentProvider: Sell_Comments_*) and Sell_SearchRecord (SellRecordProvider: Sell_SearchRecord_*).
 -- Public lists show audited listings; admin lists (by top, recom, audit, month, number, title, all) show every listing.
 DROP TABLE IF EXISTS Sell;

@@ -1,4 +1,4 @@
--- Wanted ads (issue 8): want-to-rent (QiuZu, QiuZuProvider: Rent_QiuZu_*) and want-to-buy (Buy, BuyProvider: Buy_*)
+-- Wanted ads: want-to-rent (QiuZu, QiuZuProvider: Rent_QiuZu_*) and want-to-buy (Buy, BuyProvider: Buy_*)
 DROP TABLE IF EXISTS QiuZu;
 CREATE TABLE QiuZu (
   QZID BIGINT AUTO_INCREMENT PRIMARY KEY,

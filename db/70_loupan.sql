@@ -1,4 +1,4 @@
--- New developments (issue 9): LouPan, its pictures, floor plans (户型), comments and group-buy sign-ups (团购),
+-- New developments: LouPan, its pictures, floor plans (户型), comments and group-buy sign-ups (团购),
 -- with the procedures of LouPanProvider, LouPanPicProvider, LouPanHuXingProvider, LouPanCommProvider and TGProvider.
 -- Public lists by region, area and keyword show audited developments only; LouPan_GetAll is every development
 -- (the admin list, and the count that AddHouse checks against the free version's limit of 10).

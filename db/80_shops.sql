@@ -1,4 +1,4 @@
--- Agents and their shops (issue 10): the Shops, Users_Msg and Shops_WT tables, the procedures of ShopProvider,
+-- Agents and their shops: the Shops, Users_Msg and Shops_WT tables, the procedures of ShopProvider,
 -- MsgProvider and WeiTouProvider
 DROP TABLE IF EXISTS Shops;
 CREATE TABLE Shops (

@@ -1,4 +1,4 @@
--- News and Q&A (issue 11): news/ask classes, sub-classes, articles and questions, their comments (answers),
+-- News and Q&A: news/ask classes, sub-classes, articles and questions, their comments (answers),
 -- site announcements and shop announcements; procedures of ClassProvider, SubClassProvider, NewsProvider,
 -- CommProvider, SiteAfficheProvider, AfficheProvider, and ScoreProvider.GetHot (the Q&A ranking).
 DROP TABLE IF EXISTS News_Class;

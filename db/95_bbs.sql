@@ -1,4 +1,4 @@
--- Forum (issue 12): boards, sub-boards, threads and replies, with the procedures of
+-- Forum: boards, sub-boards, threads and replies, with the procedures of
 -- (write procedures hold one modifying statement: MariaDB reports the rows of all of a CALL's statements)
 -- BBSClassProvider, BBSSubClassProvider, BBSProvider and BBSReplyProvider.
 -- (BBSSettings and its procedures stand in db/10_site.sql.)

@@ -1,4 +1,4 @@
--- Orders and advertising (issue 13): Orders (OrderProvider: Orders_*), AdPosition (AdPositionProvider: AdPosition_*)
+-- Orders and advertising: Orders (OrderProvider: Orders_*), AdPosition (AdPositionProvider: AdPosition_*)
 -- and Ads (ADProvider: Ads_*), with a few ad positions of the home page (page 首页, positions A1..A3).
 -- An ad shows where the markup calls AD.Show(page, position) once it is paid and until its end date.
 DROP TABLE IF EXISTS Orders;

@@ -2,7 +2,7 @@ using System.Text.RegularExpressions;
 
 namespace House.Tests;
 
-/// <summary>News and Q&A (issue 11): classes, articles, questions and answers, announcements, comments.</summary>
+/// <summary>News and Q&A: classes, articles, questions and answers, announcements, comments.</summary>
 public class NewsTests
 {
     // a 1x1 PNG

@@ -5,7 +5,7 @@ using AngleSharp.Html.Parser;
 
 namespace House.Tests;
 
-/// <summary>Orders and advertising (issue 13): points orders, Alipay request and notification, paid ads.</summary>
+/// <summary>Orders and advertising: points orders, Alipay request and notification, paid ads.</summary>
 public class OrdersTests
 {
     /// <summary>Buys points at /users_order.aspx; returns the order number the confirmation page shows.</summary>

@@ -150,7 +150,7 @@ public class ShopsTests
         string thirdId = await WTIdOf(b, third);
         await b.Get("/showshopwt.aspx?WTID=" + thirdId);
         Assert.Contains("flag=noscoreofviewwt", b.Url.Query);
-        // the refusal ends the page: the answer holds nothing of the commission, and it stays unread (issue 19)
+        // the refusal ends the page: the answer holds nothing of the commission, and it stays unread
         var raw = new HttpClient(new HttpClientHandler { CookieContainer = b.Cookies, AllowAutoRedirect = false }) { BaseAddress = new Uri(Browser.Site) };
         for (int i = 0; i < 10; i++)
             Assert.DoesNotContain("求两房近地铁", await (await raw.GetAsync("/showshopwt.aspx?WTID=" + thirdId)).Content.ReadAsStringAsync());

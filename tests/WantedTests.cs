@@ -3,7 +3,7 @@ using AngleSharp.Html.Parser;
 
 namespace House.Tests;
 
-/// <summary>Wanted ads (issue 8): want-to-rent (求租) and want-to-buy (求购) requests.</summary>
+/// <summary>Wanted ads: want-to-rent (求租) and want-to-buy (求购) requests.</summary>
 public class WantedTests
 {
     private static Dictionary<string, string> QiuZuForm(string title) => new()
