@@ -580,6 +580,16 @@ public class Common
         else
             return "不详";
     }
+    /// <summary>
+    /// 是否本站的相对地址（不含 //host 形式）
+    /// </summary>
+    public static bool IsLocalUrl(string url)
+    {
+        if (string.IsNullOrEmpty(url) || url.StartsWith("//") || url.StartsWith("/\\") || url.StartsWith("\\"))
+            return false;
+        Uri parsed;
+        return Uri.TryCreate(url, UriKind.Relative, out parsed);
+    }
     public static bool ValidaIsAgent(string acc)
     {
         SqlDataReader dr = null;

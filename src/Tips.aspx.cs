@@ -22,14 +22,12 @@ public partial class Tips : System.Web.UI.Page
     private string SafeFromUrl(string url, string fallback)
     {
         Uri uri;
-        if (string.IsNullOrEmpty(url) || url.StartsWith("//") || url.StartsWith("/\\") || url.StartsWith("\\"))
-            return fallback;
         foreach (char c in url)
         {
             if (char.IsControl(c))
                 return fallback;
         }
-        if (Uri.TryCreate(url, UriKind.Relative, out uri))
+        if (Common.IsLocalUrl(url))
             return url;
         if (Uri.TryCreate(url, UriKind.Absolute, out uri) && (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps) && string.Equals(uri.Host, Request.Url.Host, StringComparison.OrdinalIgnoreCase))
             return url;

@@ -26,7 +26,7 @@ public partial class UserLogin : System.Web.UI.Page {
                     Common.WriteCookie("UserLogin", this.tbacc.Text.Trim());
                     Session["UserLogin"] = this.tbacc.Text.Trim();
                     System.Web.Security.FormsAuthentication.SetAuthCookie(this.tbacc.Text.Trim(), true);
-                    if(Request.QueryString["from"] != null && IsLocalUrl(Request.QueryString["from"])) {
+                    if(Request.QueryString["from"] != null && Common.IsLocalUrl(Request.QueryString["from"])) {
                         Response.Redirect(Request.QueryString["from"].ToString());
                     }else {
                         Response.Redirect("Tips.aspx?flag=ls");
@@ -38,13 +38,6 @@ public partial class UserLogin : System.Web.UI.Page {
         } catch {
 
         }
-    }
-
-    private static bool IsLocalUrl(string url) {
-        if(string.IsNullOrEmpty(url)) return false;
-        if(url.StartsWith("//") || url.StartsWith("/\\") || url.StartsWith("\\")) return false;
-        Uri parsed;
-        return Uri.TryCreate(url, UriKind.Relative, out parsed);
     }
 
     private bool DoLogin(string acc, string pwd) {
