@@ -322,6 +322,7 @@ public class Common
     public static string GetCookie(string key) {
         try {
             HttpCookie myCookie = HttpContext.Current.Request.Cookies[key];
+            if (key == "AdminLogin" && !HttpContext.Current.Server.UrlDecode(myCookie.Value).Trim().Equals(HttpContext.Current.Session[key])) return "";
             return HttpContext.Current.Server.UrlDecode(myCookie.Value);
         } catch {
             return "";

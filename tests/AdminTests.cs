@@ -17,6 +17,10 @@ public class AdminTests
         Assert.True(HasAdminCookie(b));
         string top = await b.Get("/fenvanex/top.aspx");
         Assert.Contains("欢迎您，admin", top);
+        // the admin's name in the cookie, without the login's session, is no login
+        var v = new Browser();
+        v.SetCookie("AdminLogin", Accounts.AdminName);
+        Assert.Contains("parent.location.href='login.aspx'", await v.Get("/fenvanex/Links.aspx"));
     }
 
     [Fact]
