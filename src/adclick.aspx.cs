@@ -23,7 +23,7 @@ public partial class adclick : System.Web.UI.Page
             {
                 int id = int.Parse(Request.QueryString["id"].ToString());
                 updateclick(id);
-                string strto = Request.QueryString["to"].ToString();
+                string strto = ADProvider.GetSingle(id).Rows[0]["ADUrl"].ToString();
                 Response.Redirect(strto);
             }
 

@@ -112,6 +112,9 @@ public class OrdersTests
         Assert.Equal(to, b.Url.ToString());
         await a.Get("/fenvanex/ShowAD.aspx?ID=" + id);
         Assert.Contains("value=\"1\"", new HtmlParser().ParseDocument(a.Html).QuerySelector("#TextBox2").OuterHtml);
+        // a click goes to the ad's own address, whatever target the link names
+        await b.Get("/adclick.aspx?id=" + id + "&to=" + Uri.EscapeDataString(Browser.Site + "/Register.aspx"));
+        Assert.Equal(to, b.Url.ToString());
     }
 
     [Fact]
