@@ -107,6 +107,11 @@ public class ShopsTests
         string box = await b.Get("/MyMsgBox.aspx");
         Assert.Contains("未读", box);
         string id = Regex.Match(box, "showshopmsg\\.aspx\\?MsgID=(\\d+)\">" + text).Groups[1].Value;
+        // another agent neither reads it nor marks it read
+        var other = new Browser();
+        await Agent(other);
+        Assert.DoesNotContain(text, await other.Get("/showshopmsg.aspx?MsgID=" + id));
+        Assert.Contains("未读", await b.Get("/MyMsgBox.aspx"));
         string msg = await b.Get("/showshopmsg.aspx?MsgID=" + id);
         Assert.Contains(text, msg);
         Assert.Contains("wang@example.com", msg);

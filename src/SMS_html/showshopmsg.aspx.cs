@@ -26,7 +26,7 @@ public partial class showshopmsg : System.Web.UI.Page
                     if (Common.ValidaIsAgent(Common.GetCookie("UserLogin").ToString()))
                     {
                         LoadData();
-                        UpdateIsRea();
+                        if (content != null) UpdateIsRea();
                     }
                 }
                 else
@@ -65,7 +65,7 @@ public partial class showshopmsg : System.Web.UI.Page
             {
                 long msgid = long.Parse(Request.QueryString["MsgID"].ToString());
                 SqlDataReader sdr = MsgProvider.GetSingle(msgid);
-                if (sdr.Read())
+                if (sdr.Read() && sdr["UserID"].ToString() == Common.GetUserID(Common.GetCookie("UserLogin")).ToString())
                 {
                     subContent = Common.myStringWidthoutDot(sdr["Msg"].ToString(), 30);
                     mail = sdr["Email"].ToString();
